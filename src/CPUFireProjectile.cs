@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour of its own.
+/// </summary>
+[Serializable]
+public class CPUFireProjectile : MonoBehaviour
+{
+    public void Main()
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using System.Collections;
+
+//gets player highscore
+public partial class DisplayPlayerStats : MonoBehaviour
+{
+    public IEnumerator GettingStats()
+    {
+        GameObject PlayerStats = GameObject.Find("PlayerStats");
+        WWW highscoreURL = new WWW(WhichScores());
+        yield return highscoreURL;
+        if (highscoreURL.error != null)
+        {
+            PlayerStats.guiText.text = "Unable to connect to the server";
+        }
+        else
+        {
+            string scores = highscoreURL.data;
+            PlayerStats.guiText.text = WWW.UnEscapeURL(scores);
+        }
+    }
+}

@@ -1,0 +1,147 @@
+/// <summary>
+/// Options toggle for GameManager.go_scores. It shows item0 for 0 and item1 for 1, and leaves the
+/// picture for any other value.
+/// </summary>
+[System.Serializable]
+public class GO_Scores : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Texture2D item0;
+	public UnityEngine.Texture2D item1;
+	public UnityEngine.Transform item;
+	private UnityEngine.Texture2D itemFade;
+	private bool fading = false;
+	
+	public void Start()
+	{
+		int go_scoresNum = GameManager.go_scores;
+		if ( go_scoresNum == 0 )
+		{
+			item.guiTexture.texture = item0;
+		}
+		else
+		{
+			if ( go_scoresNum == 1 )
+			{
+				item.guiTexture.texture = item1;
+			}
+		}
+		// itemFade remembers the starting picture as the fade target.
+		itemFade = (UnityEngine.Texture2D)((UnityEngine.Texture2D)item.guiTexture.texture);
+		return;
+	}
+	
+	public void OnMouseUp()
+	{
+		if ( GameManager.instance.can_sfx() )
+		{
+			item.audio.Play();
+		}
+		// Arrow direction is read from the object name, so both arrows use this script.
+		if ( System.Convert.ToBoolean(((UnityEngine.Object)this).name == "menu_arrow_left2_off") )
+		{
+			GameManager.go_scores--;
+		}
+		if ( System.Convert.ToBoolean(((UnityEngine.Object)this).name == "menu_arrow_right2_off") )
+		{
+			GameManager.go_scores++;
+		}
+		// Wraps around so go_scores is always 0 or 1 after a click.
+		if ( GameManager.go_scores > 1 )
+		{
+			GameManager.go_scores = 0;
+		}
+		if ( GameManager.go_scores < 0 )
+		{
+			GameManager.go_scores = 1;
+		}
+		int go_scoresNum = GameManager.go_scores;
+		if ( go_scoresNum == 0 )
+		{
+			item.guiTexture.texture = item0;
+		}
+		else
+		{
+			if ( go_scoresNum == 1 )
+			{
+				item.guiTexture.texture = item1;
+			}
+		}
+		// Saved as "go_scores" after every click, changed or not.
+		UnityEngine.PlayerPrefs.SetInt("go_scores", GameManager.go_scores);
+		return;
+	}
+	
+	public void Update()
+	{
+		if ( fading )
+		{
+			fade(item.guiTexture, itemFade);
+		}
+		return;
+	}
+	
+	/// <summary>
+	/// Alpha falls 5 per second, so a full fade takes about 0.2 s. At 0 the texture swaps, alpha
+	/// rises back, and it is clamped to 1 to end fading.
+	/// </summary>
+	public void fade(object item, object fadeto)
+	{
+		UnityEngine.GUITexture guiItem = (UnityEngine.GUITexture)item;
+		UnityEngine.Texture fadeTexture = (UnityEngine.Texture)fadeto;
+		if ( fadeTexture != guiItem.texture )
+		{
+			if ( System.Convert.ToBoolean(guiItem.color.a > (float)0) )
+			{
+				UnityEngine.Color color = guiItem.color;
+				float a = (float)color.a;
+				float num = (float)UnityEngine.Time.deltaTime;
+				a -= (float)(num * (float)5);
+				UnityEngine.Color a0;
+				guiItem.color = a0 = ((UnityEngine.Color)color);
+				UnityEngine.Color color0 = a0;
+				color0.a = a;
+				UnityEngine.Color c;
+				guiItem.color = c = color0;
+			}
+			else
+			{
+				guiItem.texture = fadeTexture;
+			}
+		}
+		if ( fadeTexture == guiItem.texture )
+		{
+			if ( System.Convert.ToBoolean(guiItem.color.a < (float)1) )
+			{
+				UnityEngine.Color a1 = guiItem.color;
+				float a2 = (float)a1.a;
+				float num0 = (float)UnityEngine.Time.deltaTime;
+				a2 += (float)(num0 * (float)5);
+				UnityEngine.Color a3;
+				guiItem.color = a3 = ((UnityEngine.Color)a1);
+				UnityEngine.Color color1 = a3;
+				color1.a = a2;
+				UnityEngine.Color c0;
+				guiItem.color = c0 = color1;
+			}
+			else
+			{
+				fading = false;
+				UnityEngine.Color a4 = guiItem.color;
+				a4.a = 1;
+				UnityEngine.Color a5;
+				guiItem.color = a5 = ((UnityEngine.Color)a4);
+				UnityEngine.Color color2 = a5;
+				color2.a = 1;
+				UnityEngine.Color c1;
+				guiItem.color = c1 = color2;
+			}
+		}
+		return;
+	}
+	
+	public void Main()
+	{
+		return;
+	}
+	
+}
