@@ -83,7 +83,7 @@ public partial class CPUTurretAI : MonoBehaviour
 				// projectileShot stays true until ExplosionPoint clears it, allowing one shell in
 				// the air at a time.
 				if(!projectileShot)
-					controlState.DynamicInvoke(this);
+					controlState.DynamicInvoke();
 			}
 		}
 	}

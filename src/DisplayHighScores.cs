@@ -19,3 +19,19 @@ public partial class DisplayHighScores : MonoBehaviour
         }
     }
 }
+
+[System.Serializable]
+public partial class DisplayHighScores : MonoBehaviour
+{
+    public void Start()
+    {
+        StartCoroutine(GettingScores());
+    }
+
+    // The table for the chosen difficulty, filtered as the player set it.
+    public string WhichScores()
+    {
+        return "http://scores.example/turretwars/get_scores_17.asp?difficulty=" + GameManager.sel_diff
+            + "&filter=" + GameManager.pbSettings["filterHS"];
+    }
+}

@@ -20,3 +20,17 @@ public partial class DisplayPlayerStats : MonoBehaviour
         }
     }
 }
+
+[System.Serializable]
+public partial class DisplayPlayerStats : MonoBehaviour
+{
+    public void Start()
+    {
+        StartCoroutine(GettingStats());
+    }
+
+    public string WhichScores()
+    {
+        return "http://scores.example/turretwars/get_stats_17.asp?userid=" + WWW.EscapeURL(GameManager.userid);
+    }
+}

@@ -109,3 +109,41 @@ public partial class FireProjectile : MonoBehaviour
         instantiatedMissile.SendMessage("SetTargetAbsolutePosition", absoluteTarget);
     }
 }
+
+[System.Serializable]
+public partial class FireProjectile : MonoBehaviour
+{
+    public Rigidbody projectile;
+    public Rigidbody missile;
+    public Transform coolcam;
+    public Transform missileCam;
+    public Transform missiletarget;
+    public float maxTraceDistance = 500;
+    // Sends a shell across the arena; the player's velocity controls change it.
+    public static float muzzleVelocity = 40;
+    private Rigidbody instantiatedProjectile;
+    private Rigidbody instantiatedMissile;
+    private Transform instantiatedMissileCam;
+
+    // The player's buttons: a shell when none is in flight, a missile while any is left, the mega blast.
+    public void Update()
+    {
+        if (Input.GetButtonUp("Fire") && !GameManager.playerProjectileInFlight)
+        {
+            StartCoroutine(Fire());
+        }
+        if (Input.GetButtonUp("LaunchMissile") && GameManager.missileAvailable > 0)
+        {
+            StartCoroutine(LaunchMissile());
+        }
+        if (Input.GetButtonUp("MegaBlast"))
+        {
+            StartCoroutine(ArmMegaBlast());
+        }
+    }
+
+    public IEnumerator ArmMegaBlast()
+    {
+        return new CompilerGenerated.ArmMegaBlast___generator184_Enumerator(this);
+    }
+}

@@ -21,9 +21,16 @@ public partial class GameManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Waits t seconds. Only the "OutOfTime" tag ends the game; then the level loads.
+    /// </summary>
     public IEnumerator Waiting(object t, string level)
     {
         yield return new WaitForSeconds(System.Convert.ToSingle(t));
+        if (level=="OutOfTime")
+        {
+            gameOver = true;
+        }
         Application.LoadLevel(level);
         Screen.showCursor = false;
         StopGameAudio();
@@ -33,6 +40,10 @@ public partial class GameManager : MonoBehaviour
     public IEnumerator WaitingTimeOut(object t, string level)
     {
         yield return new WaitForSeconds(System.Convert.ToSingle(t));
+        if (level=="OutOfTime")
+        {
+            gameOver = true;
+        }
         LevelLoadFade.FadeAndLoadLevel(level, Color.black, 0.5f);
         Screen.showCursor = false;
     }

@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 
 [Serializable]
-public class GameManager : MonoBehaviour
+public partial class GameManager : MonoBehaviour
 {
     public static GameManager instance;
 
@@ -225,15 +225,6 @@ public class GameManager : MonoBehaviour
             gameDifficulty = "beginner";
             sel_diff = ReturnLevelNumber((string) UnityScript.Lang.UnityRuntimeServices.ImplicitCast(
                 (object) gameDifficulty, typeof(string)));
-        }
-    }
-
-    public IEnumerator Start()
-    {
-        while (true)
-        {
-            Debug.Log("Start()");
-            yield return null;
         }
     }
 
@@ -716,30 +707,6 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits t seconds. Only the "OutOfTime" tag ends the game. Any other tag just waits.
-    /// </summary>
-    public IEnumerator Waiting(object t, string level)
-    {
-        yield return Boo.Lang.Runtime.RuntimeServices.Coerce(new WaitForSeconds(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(t)), typeof(object));
-	
-        if (level=="OutOfTime")
-        {
-            gameOver = true;
-        }
-    }
-
-
-    public IEnumerator WaitingTimeOut(object t, string level)
-    {
-        yield return Boo.Lang.Runtime.RuntimeServices.Coerce(new WaitForSeconds(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(t)), typeof(object));
-	
-        if (level=="OutOfTime")
-        {
-            gameOver = true;
-        }
-    }
-
-    /// <summary>
     /// Shows origTime minus one, so the display starts one second below the full time.
     /// </summary>
     public void SetUpHUDTimer()
@@ -780,11 +747,6 @@ public class GameManager : MonoBehaviour
         RuntimeServices.SetProperty(ScoreText4, "active", true);
         RuntimeServices.SetProperty(ScoreText5, "active", true);
         RuntimeServices.SetProperty(ScoreText6, "active", true);
-    }
-
-    public IEnumerator PostScore(int score, int killed, float timetaken, string player)
-    {
-        yield return null;
     }
 
     ///////////////////////////////////////////////////

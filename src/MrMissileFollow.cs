@@ -16,3 +16,31 @@ public partial class MrMissileFollow : MonoBehaviour
         }
     }
 }
+
+[System.Serializable]
+public partial class MrMissileFollow : MonoBehaviour
+{
+    public Transform target;
+    private Transform myT;
+    private Vector3 localPos;
+
+    public void Awake()
+    {
+        myT = transform;
+    }
+
+    // LaunchMissile hands on the missile it has just fired.
+    public void SetTarget(Rigidbody missile)
+    {
+        target = missile.transform;
+    }
+
+    public void LateUpdate()
+    {
+        if (target)
+        {
+            myT.position = target.TransformPoint(localPos);
+            myT.LookAt(target);
+        }
+    }
+}

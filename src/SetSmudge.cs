@@ -59,3 +59,20 @@ public partial class SetSmudge : MonoBehaviour
         }
     }
 }
+
+[System.Serializable]
+public partial class SetSmudge : MonoBehaviour
+{
+    private int old_smudge = 0;
+    public Texture2D cameraSmudge0;
+    public Texture2D cameraSmudge1;
+    public Texture2D cameraSmudge2;
+    public Texture2D cameraSmudge3;
+    public Texture2D cameraSmudge4;
+    public Texture2D cameraSmudge5;
+    public Texture2D cameraSmudge6;
+    public Texture2D cameraSmudge7;
+    public Texture2D cameraSmudge8;
+    public Texture2D cameraSmudge9;
+    public Texture2D cameraSmudge10;
+}

@@ -408,6 +408,7 @@ public class TurretGameLogic : MonoBehaviour
 			else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(diffculty, 2)) GameManager.gameScore = checked( GameManager.gameScore + 200);
 			else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(diffculty, 3)) GameManager.gameScore = checked( GameManager.gameScore + 400);
 			else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(diffculty, 4)) GameManager.gameScore = checked( GameManager.gameScore + 800);
+			GameManager.shieldAvailable = true;
 			GameManager.instance.DisplayScore();
 			GameManager.playWhichTurretSound = "shieldAquired";
 		}

@@ -365,7 +365,7 @@ namespace CompilerGenerated
       
       // Select a target, then wait the full hunt delay before turning and firing the first hunting
       // shot.
-      global::Boo.Lang.Runtime.RuntimeServices.InvokeCallable(this.self.___targetSelectState(), new object[]{this.self});
+      global::Boo.Lang.Runtime.RuntimeServices.InvokeCallable(this.self.___targetSelectState(), new object[]{});
       result = (this.Yield(3, new global::UnityEngine.WaitForSeconds(this.self.___huntDelay())));
       return result;
     }
