@@ -194,6 +194,25 @@ public abstract class GameTest
         return logic;
     }
 
+    // Each arena level holds its ground, HUD, the player and the GameLogic object.
+    protected static void BuildArenas(Action<string> other = null)
+    {
+        Host.LevelBuilder = level =>
+        {
+            if (level.EndsWith("Level"))
+            {
+                Ground();
+                Hud();
+                Player(Vector3.zero);
+                GameLogic(CpuTurret());
+            }
+            else other?.Invoke(level);
+        };
+    }
+
+    protected static CPUTowerGameLogic Cpu(int number) =>
+        GameObject.Find("cpuTurret" + number).GetComponent<CPUTowerGameLogic>();
+
     // Starts a round from the start screen's button and builds the arena it loads.
     protected static GameManager Round(int difficulty, int enemies)
     {
