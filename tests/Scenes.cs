@@ -81,6 +81,7 @@ public abstract class GameTest
         Cam("GUI/noiseCamera2");
         Text("GUI/onlineHelp").guiText.enabled = false;
         Cam("MainPanoCamera");
+        Text("coolHUD").tag = "coolCamHUD";
     }
 
     protected static GameObject Ground()
@@ -130,7 +131,7 @@ public abstract class GameTest
         fire.coolcam = CoolCam();
         fire.missile = Missile();
         fire.missileCam = Host.Prefab("missileCam").AddComponent<MrMissileFollow>().transform;
-        fire.missiletarget = Host.Child(player, "missileTarget", new Vector3(0, 0, 80)).transform;
+        fire.missiletarget = Host.Child(player, "missileTarget", new Vector3(0, -1, 80)).transform;
         var logic = player.AddComponent<TurretGameLogic>();
         logic.playerShield = Host.Prefab("shield").AddComponent<shieldAI>().transform;
         logic.playerShield.gameObject.AddComponent<Renderer>();
@@ -152,8 +153,7 @@ public abstract class GameTest
     {
         var missile = Body(Host.Prefab("missile"), 0.3f);
         missile.rigidbody.useGravity = false;
-        missile.AddComponent<Explode>().explosionPrefab = Effect("explosion");
-        missile.AddComponent<MissileSteer>();
+        missile.AddComponent<MissileSteer>().explosionPrefab = Effect("explosion");
         return missile.rigidbody;
     }
 

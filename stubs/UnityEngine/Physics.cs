@@ -90,6 +90,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             var bodies = Host.Live().SelectMany(g => g.components.OfType<Rigidbody>()).Where(r => r).ToList();
+            var before = bodies.ToDictionary(r => r, r => r.transform.position);
             foreach (var r in bodies.Where(r => !r.isKinematic))
             {
                 if (r.useGravity) r.velocity += gravity * dt;
@@ -107,7 +108,8 @@ namespace UnityEngine
                     var dist = Vector3.Distance(a.center, b.center);
                     if (dist > a.radius + b.radius) { touching.Remove(key); continue; }
                     if (!touching.Add(key)) continue;
-                    var normal = (a.center - b.center).normalized;
+                    // Met on the side it came from.
+                    var normal = (before[r] - b.center).normalized;
                     var point = b.center + normal * b.radius;
                     var ca = new Collision { collider = b, contacts = new[] { new ContactPoint { point = point, normal = normal } } };
                     var cb = new Collision { collider = a, contacts = new[] { new ContactPoint { point = point, normal = -normal } } };
