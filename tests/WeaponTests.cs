@@ -233,4 +233,22 @@ public class WeaponTests : GameTest
         Assert.Equal((-0.2f, 0.393f), (pano.rect.x, pano.rect.height));
         Assert.Equal((0f, 0.9f), (barrel.rect.x, barrel.rect.height));
     }
+
+    [Fact]
+    public void AHitPlaysTheAnnouncersLineOnceUnlessSoundEffectsAreOff()
+    {
+        Arena(1);
+        var voice = player.gameObject.AddComponent<PlayTurretSound>();
+        voice.directHit = new AudioClip { name = "directHit" };
+        Dummy(7);
+        Shoot();
+        Assert.Same(voice.directHit, player.audio.clip);
+        Assert.Equal(1, player.audio.playCount);
+        Assert.Equal("", GameManager.playWhichTurretSound);
+        GameManager.go_sound = 2;
+        Shoot();
+        Assert.Equal(1, player.audio.playCount);
+        Assert.Equal(2, GameManager.directHits);
+        Assert.Equal("", GameManager.playWhichTurretSound);
+    }
 }
