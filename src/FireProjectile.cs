@@ -119,7 +119,7 @@ public partial class FireProjectile : MonoBehaviour
     public Transform missileCam;
     public Transform missiletarget;
     public float maxTraceDistance = 500;
-    // Sends a shell across the arena; the player's velocity controls change it.
+    // Enough to send a shell across the arena.
     public static float muzzleVelocity = 40;
     private Rigidbody instantiatedProjectile;
     private Rigidbody instantiatedMissile;

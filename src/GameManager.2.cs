@@ -22,7 +22,8 @@ public partial class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits t seconds. Only the "OutOfTime" tag ends the game; then the level loads.
+    /// Waits t seconds. Only the "OutOfTime" tag ends the game; then the level loads, the cursor
+    /// hides and the game music gives way to the menu music.
     /// </summary>
     public IEnumerator Waiting(object t, string level)
     {
