@@ -119,8 +119,8 @@ public partial class FireProjectile : MonoBehaviour
     public Transform missileCam;
     public Transform missiletarget;
     public float maxTraceDistance = 500;
-    // Enough to send a shell across the arena.
-    public static float muzzleVelocity = 40;
+    // Starts at the velocity display's first frame; TurretRotate changes it.
+    public static float muzzleVelocity = 61;
     private Rigidbody instantiatedProjectile;
     private Rigidbody instantiatedMissile;
     private Transform instantiatedMissileCam;

@@ -42,5 +42,10 @@ public partial class MrMissileFollow : MonoBehaviour
             myT.position = target.TransformPoint(localPos);
             myT.LookAt(target);
         }
+        // Its missile has gone: the camera goes too, as the shell's cool camera does.
+        else
+        {
+            Destroy(gameObject);
+        }
     }
 }

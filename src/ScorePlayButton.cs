@@ -112,6 +112,7 @@ public class ScorePlayButton : MonoBehaviour {
 	
 	GameManager.bonusBunkerCount = 0;
 	GameManager.nukeAvailable = 0;
+	GameManager.missileAvailable = 0;
 
 	GameManager.shieldAvailable = false;
 	GameManager.shieldState = false;

@@ -79,6 +79,7 @@ public class StartButton : MonoBehaviour {
 	
 	GameManager.bonusBunkerCount = 0;
 	GameManager.nukeAvailable = 0;
+	GameManager.missileAvailable = 0;
 
 	GameManager.shieldAvailable = false;
 	GameManager.shieldState = false;

@@ -322,7 +322,6 @@ public class TurretGameLogic : MonoBehaviour
 		{	
 			GameManager.timeLeft = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", GameManager.timeLeft, 30);
 			GameManager.bunkerMiDestroyed = checked( GameManager.bunkerMiDestroyed + 1);
-			GameManager.instance.SetMissileIcon(3);
 			diffculty = GameManager.sel_diff;
 			// Difficulty 0 refills missiles to 6 but gives no score; higher difficulties give more
 			// points and fewer missiles.
@@ -347,6 +346,7 @@ public class TurretGameLogic : MonoBehaviour
 				GameManager.gameScore = checked( GameManager.gameScore + 800);
 				GameManager.missileAvailable = 3;
 			}
+			GameManager.instance.SetMissileIcon(GameManager.missileAvailable);
 			GameManager.instance.DisplayScore();
 			GameManager.playWhichTurretSound = "missilesAquired";
 		}

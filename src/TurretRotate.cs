@@ -79,6 +79,11 @@ public class TurretRotate : MonoBehaviour
 				myT.Rotate(new Vector3( 0, Input.GetAxis("Heading") + Input.GetAxis("HeadingM"), 0) * hspeed * Time.deltaTime);
 			}
 			else myT.Rotate( new Vector3( 0, Input.GetAxis("Heading"), 0) * hspeed * Time.deltaTime);
+			// The muzzle velocity changes at the same speeds, kept within the velocity display's
+			// frames (0 up to the 61 it starts at), and the display shows it.
+			vel = Mathf.Clamp(FireProjectile.muzzleVelocity + Input.GetAxis("Velocity") * hspeed * Time.deltaTime, 0, 61);
+			FireProjectile.muzzleVelocity = vel;
+			UnityScript.Lang.UnityRuntimeServices.Invoke(velocityGUI, "SendMessage", new object[] { "SetVelocityTexture", vel }, typeof(MonoBehaviour));
 		}
 	}
 	

@@ -132,10 +132,11 @@ public class BootTests : GameTest
     public void StartButtonResetsTheRoundAndLoadsTheChosenArena()
     {
         GameManager.shotsFired = 9;
+        GameManager.missileAvailable = 3;
         GameManager.cpuTurretTable["old"] = 1;
         Round(2, 3);
         Host.Step();
-        Assert.Equal(0, GameManager.shotsFired);
+        Assert.Equal((0, 0), (GameManager.shotsFired, GameManager.missileAvailable));
         Assert.Empty(GameManager.cpuTurretTable);
         Assert.Equal(6, GameManager.shieldTime);
         Assert.Equal(3, PlayerPrefs.GetInt("Game Arena"));
@@ -144,6 +145,7 @@ public class BootTests : GameTest
         Assert.False(Screen.showCursor);
 
         GameManager.shotsFired = 4;
+        GameManager.missileAvailable = 2;
         GameManager.sel_diff = 4;
         var play = WithAudio(new GameObject("again")).AddComponent<ScorePlayButton>();
         play.GUIBackground = Gui("bg");
@@ -151,7 +153,7 @@ public class BootTests : GameTest
         Host.MouseDown(play.gameObject);
         Assert.Same(play.loadingText, play.GUIBackground.guiTexture.texture);
         Host.Step();
-        Assert.Equal(0, GameManager.shotsFired);
+        Assert.Equal((0, 0), (GameManager.shotsFired, GameManager.missileAvailable));
         Assert.Equal(5, GameManager.shieldTime);
         Assert.Equal(new[] { "Demo_Intro", "CanyonLevel", "CanyonLevel" }, Host.LevelsLoaded);
     }

@@ -76,6 +76,7 @@ public abstract class GameTest
         foreach (var icon in new[] { "Health", "MegaBlast", "Radar", "Shields", "StoreRotation", "MegaHealth", "Missile" })
             Gui("BonusDisplay/" + icon);
         Gui("GUI/playerHealth").AddComponent<HealthTextureSet>().texture = new Texture2D();
+        Gui("GUI/velocity").AddComponent<VelocityTextureSet>().texture = new Texture2D();
         Gui("GUI/barrelSmudgeGUI").AddComponent<SetSmudge>();
         Cam("GUI/noiseCamera");
         Cam("GUI/noiseCamera2");
@@ -122,10 +123,10 @@ public abstract class GameTest
         var pano = Host.Child(player, "PanoCamera", new Vector3(0, 3, -6));
         pano.AddComponent<Camera>();
         pano.AddComponent<CameraShake>();
-        var turret = Host.Child(player, "turret");
-        turret.AddComponent<Collider>().radius = 1;
+        var turret = Host.Child(player, "turret", new Vector3(0, 1, 0));
+        turret.AddComponent<Collider>().radius = 0.5f;
         turret.AddComponent<TurretRotate>();
-        var barrel = WithAudio(Host.Child(turret, "barrel", new Vector3(0, 1.5f, 2)));
+        var barrel = WithAudio(Host.Child(turret, "barrel", new Vector3(0, 0.5f, 2)));
         var fire = barrel.AddComponent<FireProjectile>();
         fire.projectile = PlayerShell();
         fire.coolcam = CoolCam();

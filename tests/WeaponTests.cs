@@ -46,10 +46,25 @@ public class WeaponTests : GameTest
     public void FireSendsAShellWithTheCoolCameraAndOtherButtonsArmAndLaunch()
     {
         Arena(1);
+        var cpu = Cpu(1);
+        Object.Destroy(cpu.GetComponent<CPUTurretAI>());
+        var velocity = GameObject.Find("GUI/velocity").GetComponent<VelocityTextureSet>().texture;
+        Assert.Equal((61, 61f), (velocity.frame, FireProjectile.muzzleVelocity));
+        Host.Hold("FastModifier");
+        Host.Axis("Velocity", 1);
+        Host.Step();
+        Assert.Equal(61, FireProjectile.muzzleVelocity);
+        Host.Hold("FastModifier", false);
+        Host.Hold("SlowModifier");
+        Host.Axis("Velocity", -1);
+        Host.Run(1.01f);
+        Host.Axis("Velocity", 0);
+        Assert.Equal(55.9f, FireProjectile.muzzleVelocity, 1);
+        Assert.Equal(55, velocity.frame);
         Host.Release("Fire");
         Host.Step();
         var shell = GameObject.FindWithTag("Projectile");
-        Assert.Equal(40, shell.rigidbody.velocity.z, 1);
+        Assert.Equal(55.9f, shell.rigidbody.velocity.z, 1);
         Assert.Equal(1, GameManager.shotsFired);
         Assert.True(GameManager.playerProjectileInFlight);
         Assert.Equal(1, GameObject.Find("Player/turret/barrel").audio.playCount);
@@ -73,6 +88,8 @@ public class WeaponTests : GameTest
         Assert.Equal(1, GameManager.nukeAvailable);
         Assert.Equal("nukeEnabled", GameManager.playWhichTurretSound);
 
+        // The computer turret on the ground 91 m ahead, as far off as the round placed it.
+        cpu.transform.position = new Vector3(0, -0.41f, 91);
         GameManager.missileAvailable = 2;
         Host.Release("LaunchMissile");
         Host.Step();
@@ -86,8 +103,11 @@ public class WeaponTests : GameTest
         Assert.InRange(missile.transform.position.z, 25, 40);
         Host.Run(2.5f);
         Assert.False(missile);
+        Assert.Equal(20, cpu.howMuchArmour);
         Assert.False(GameManager.playerProjectileInFlight);
         Assert.False(GameManager.fromMissile);
+        Host.Step();
+        Assert.False(follow);
     }
 
     [Fact]
@@ -116,7 +136,7 @@ public class WeaponTests : GameTest
         player.howMuchArmour = 40;
         Hit("healthBunker", () => player.howMuchArmour == 100 && GameManager.bunkerHDestroyed == 1, "armourRestored");
         Hit("nukeBunker", () => GameManager.nukeAvailable == 1 && GameObject.Find("BonusDisplay/MegaBlast").guiTexture.texture.frame == 1, "nukeAquired");
-        Hit("missileBunker", () => GameManager.missileAvailable == 5 && GameManager.bunkerMiDestroyed == 1, "missilesAquired");
+        Hit("missileBunker", () => GameManager.missileAvailable == 5 && GameManager.bunkerMiDestroyed == 1 && GameObject.Find("BonusDisplay/Missile").guiTexture.texture.frame == 5, "missilesAquired");
         Hit("megaHealthBunker", () => GameManager.megahealthAvailable, "megahealthEnabled");
         Hit("bonusBunker", () => GameManager.bunkerCDestroyed == 1, "wellDone");
         Hit("shieldBunker", () => GameManager.shieldAvailable && GameManager.bunkerSDestroyed == 1, "shieldAquired");
