@@ -293,8 +293,8 @@ public partial class CPUTurretAI : MonoBehaviour
 		hitPnt = collision.contacts[0].point;	
 		var done = false;
 		var blastDone = false;
-		// A leading 1 marks direct damage; blast damage sends 0 in the same slot.
-		var damageArray = new Array(1,shotDamage);
+		// A leading 0 marks direct damage; blast damage sends 1 in the same slot.
+		var damageArray = new Array(0,shotDamage);
 		
 		var colName = collision.collider.name;
 		// Every branch sets blastDone, so the loop body runs once.
@@ -390,7 +390,7 @@ public partial class CPUTurretAI : MonoBehaviour
 	
 	public void ApplyBlastDamage(object turretName)
 	{
-		var radDamage = new Array(0,radiusDamage);		
+		var radDamage = new Array(1,radiusDamage);		
 		var ff = GameObject.Find((string)turretName);
 		
 		if(object.Equals(turretName, "Player"))

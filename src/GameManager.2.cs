@@ -23,7 +23,7 @@ public partial class GameManager : MonoBehaviour
 
     /// <summary>
     /// Waits t seconds. Only the "OutOfTime" tag ends the game; then the level loads, the cursor
-    /// hides and the game music gives way to the menu music.
+    /// hides and, when music is on, the game music gives way to the menu music.
     /// </summary>
     public IEnumerator Waiting(object t, string level)
     {
@@ -34,8 +34,11 @@ public partial class GameManager : MonoBehaviour
         }
         Application.LoadLevel(level);
         Screen.showCursor = false;
-        StopGameAudio();
-        PlayMenuAudio();
+        if (can_music())
+        {
+            StopGameAudio();
+            PlayMenuAudio();
+        }
     }
 
     public IEnumerator WaitingTimeOut(object t, string level)

@@ -29,10 +29,11 @@ public partial class MrMissileFollow : MonoBehaviour
         myT = transform;
     }
 
-    // LaunchMissile hands on the missile it has just fired.
+    // LaunchMissile hands on the missile it has just fired; the armour labels follow this camera.
     public void SetTarget(Rigidbody missile)
     {
         target = missile.transform;
+        world2screen.cam = camera;
     }
 
     public void LateUpdate()

@@ -36,13 +36,15 @@ public class SendBomber : MonoBehaviour
                 bomber = (Transform)Instantiate(bomberPrefab, fromPoint, Quaternion.LookRotation(new Vector3(-fromPoint.x, 0, -fromPoint.z)));
             }
         }
-        // The bomber flies straight across and is gone once it has crossed the arena.
+        // The bomber flies straight across and is gone once it has crossed the arena; then the
+        // next mission is prepared, as after a hit.
         if (bomber)
         {
             bomber.position = bomber.position + bomber.TransformDirection(Vector3.forward) * bomberSpeed * Time.deltaTime;
             if (Vector3.Distance(bomber.position, fromPoint) > flightRadius * 2)
             {
                 Destroy(bomber.gameObject);
+                StartCoroutine(PrepareNewBomberMission());
             }
         }
     }

@@ -7,7 +7,7 @@ using Array = UnityScript.Lang.Array;
 public class BomberTests : GameTest
 {
     [Fact]
-    public void ABomberIsSentWhenTheTimerRunsOutAndAHitArmsTheNextMission()
+    public void ABomberIsSentWhenTheTimerRunsOutAndAHitOrACrossingArmsTheNextMission()
     {
         BuildArenas();
         Round(1, 1);
@@ -48,6 +48,16 @@ public class BomberTests : GameTest
         Host.Run(0.4f);
         Assert.True(SendBomber.runBomberTimer);
         Assert.False(SendBomber.bomberSentOnMission);
+
+        // A bomber that crosses unharmed also arms the next mission.
+        SendBomber.bomberTimer = 0.5f;
+        Host.Run(0.6f);
+        var unharmed = GameObject.Find("Bomber(Clone)");
+        Host.Run(15.1f);
+        Assert.False(unharmed);
+        Assert.False(SendBomber.runBomberTimer);
+        Host.Run(5.1f);
+        Assert.True(SendBomber.runBomberTimer);
     }
 
     [Fact]

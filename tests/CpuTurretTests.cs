@@ -78,16 +78,20 @@ public class CpuTurretTests : GameTest
         Object.Destroy(drifting.gameObject);
         GameManager.gameWind = 0;
 
+        // On expert the player takes half a direct hit and the whole of a blast.
         Shell(new Vector3(0, 1.5f, 5), new Vector3(0, 0, -20));
         Host.Run(0.3f);
-        Assert.Equal(66, player.howMuchArmour);
+        Assert.Equal(83, player.howMuchArmour);
+        Shell(new Vector3(2, 1, 1.5f), new Vector3(0, -20, 0));
+        Host.Run(0.3f);
+        Assert.Equal(73, player.howMuchArmour);
         Shell(new Vector3(0, 1.5f, 15), new Vector3(0, 0, 20));
         Host.Run(0.3f);
         Assert.Equal(66, other.GetComponent<CPUTowerGameLogic>().howMuchArmour);
         Shell(new Vector3(2, 1, 21.5f), new Vector3(0, -20, 0));
         Host.Run(0.3f);
         Assert.Equal(56, other.GetComponent<CPUTowerGameLogic>().howMuchArmour);
-        Assert.Equal(3, ai.___hitCount());
+        Assert.Equal(4, ai.___hitCount());
     }
 
     [Fact]
@@ -174,26 +178,26 @@ public class CpuTurretTests : GameTest
     }
 
     [Fact]
-    public void ArmourLabelShowsWhileTheTurretIsInSight()
+    public void ArmourLabelShowsWhileTheMissileCameraClosesIn()
     {
         Arena(1, true);
-        world2screen.cam = GameObject.Find("Player/PanoCamera").camera;
+        Object.Destroy(Cpu(1).GetComponent<CPUTurretAI>());
         var label = Text("armourLabel");
         var show = label.AddComponent<world2screen>();
         show.target = Cpu(1).transform;
         show.GLscript = Cpu(1);
-        Cpu(1).transform.position = new Vector3(0, 3, 30);
+        Cpu(1).transform.position = new Vector3(0, 0, 30);
+        GameManager.missileAvailable = 1;
+        Host.Release("LaunchMissile");
+        Host.Step();
         Host.Step();
         Assert.True(label.guiText.enabled);
         Assert.Equal("cpu\nArmor: 100%", label.guiText.text);
-        // It stays while the camera closes in.
-        Cpu(1).transform.position = new Vector3(0, 3, 25);
-        Host.Step();
+        // It stays while the camera closes in, and goes with the missile's camera.
+        Host.Run(0.5f);
         Assert.True(label.guiText.enabled);
-        var wall = new GameObject("wall");
-        wall.transform.position = new Vector3(0, 3, 15);
-        wall.AddComponent<Collider>().radius = 2;
-        Host.Step();
+        Host.Run(1);
+        Assert.False(GameObject.Find("missileCam(Clone)"));
         Assert.False(label.guiText.enabled);
     }
 

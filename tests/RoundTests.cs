@@ -38,10 +38,14 @@ public class RoundTests : GameTest
         Assert.Equal(new[] { 0, 0, 1, 0, 0, 0 }, new[] { 1, 2, 3, 4, 5, 6 }.Select(i => Digit(i).frame));
     }
 
-    [Fact]
-    public void RunningOutOfTimeShowsTheOutOfTimeScreen()
+    // Sound option 3 plays music and effects, 1 effects only.
+    [Theory]
+    [InlineData(3)]
+    [InlineData(1)]
+    public void RunningOutOfTimeShowsTheOutOfTimeScreen(int sound)
     {
         BuildArenas(level => { if (level == "OutOfTime") new GameObject("timeOut").AddComponent<TimeOutScreen>(); });
+        GameManager.go_sound = sound;
         var game = Round(1, 1);
         Host.Step();
         GameManager.timeLeft = 0.5f;
@@ -52,7 +56,7 @@ public class RoundTests : GameTest
         Assert.True(GameManager.gameOver);
         Assert.Equal("OutOfTime", Host.LoadedLevel);
         Assert.False(game.GameAudio.audio.isPlaying);
-        Assert.True(game.MenuAudio.audio.isPlaying);
+        Assert.Equal(game.can_music(), game.MenuAudio.audio.isPlaying);
         Host.Step();
         Host.MouseDown(GameObject.Find("timeOut"));
         Host.Step();

@@ -131,7 +131,9 @@ public abstract class GameTest
         fire.projectile = PlayerShell();
         fire.coolcam = CoolCam();
         fire.missile = Missile();
-        fire.missileCam = Host.Prefab("missileCam").AddComponent<MrMissileFollow>().transform;
+        var missileCam = Host.Prefab("missileCam");
+        missileCam.AddComponent<Camera>();
+        fire.missileCam = missileCam.AddComponent<MrMissileFollow>().transform;
         fire.missiletarget = Host.Child(player, "missileTarget", new Vector3(0, -1, 80)).transform;
         var logic = player.AddComponent<TurretGameLogic>();
         logic.playerShield = Host.Prefab("shield").AddComponent<shieldAI>().transform;
