@@ -228,10 +228,10 @@ public class CPUTowerGameLogic : MonoBehaviour
                     howMuchArmour, RuntimeServices.GetSlice(damagePerHit, "", new object[] { 1 })));
             }
         }
-        // This path has no amDead guard, so any hit that finds armour still below zero repeats
-        // scoring, the kill count and smoke spawning.
-        if (howMuchArmour < 0)
+        // As in ApplyDamage, amDead keeps a later hit from repeating the death steps.
+        if (howMuchArmour < 0 && !amDead)
         {
+            amDead = true;
             GameManager.playWhichTurretSound = "turretDestroyed";
             GameManager.instance.GameScoring();
             // Here a replacement needs only one listed turret, where ApplyDamage needs more than

@@ -562,11 +562,12 @@ public partial class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets wind, CPU behaviour and round length from sel_diff. The wind and Monolith checks read
-    /// whichLevel as it stands before the arena pick at the end of this method.
+    /// Picks the arena, then sets wind, CPU behaviour and round length from sel_diff and that
+    /// arena.
     /// </summary>
     public void ArePrefsSet()
     {
+        SelectGameArenaRandomOrNot();
         var wasBankerChoice = 0;
         var tempInt = sel_diff;
         if (tempInt == 0)
@@ -690,10 +691,8 @@ public partial class GameManager : MonoBehaviour
             origTime = RuntimeServices.InvokeBinaryOperator("op_Addition", origTime, 60);
         }
 
-        // timeLeft starts at the full round length before the arena is chosen.
+        // timeLeft starts at the full round length.
         timeLeft = origTime;
-
-        SelectGameArenaRandomOrNot();
     }
 
     /// <summary>

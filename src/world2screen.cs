@@ -53,9 +53,9 @@ public class world2screen : MonoBehaviour {
 					if(ti.IndexOf("turret") > -1 || ti.IndexOf("cpu") > -1 || ti.IndexOf("barrel") > -1)
 					{
 						var dist = Vector3.Distance(cam.transform.position,target.position);
-						// old_dist only shrinks while visible, so the label stays only while the
-						// camera gets closer; it resets to 100000 once cam or target is missing.
-						if (old_dist > dist)
+						// old_dist is the last step's distance, so the label shows while the camera
+						// holds or closes in; it resets to 100000 once cam or target is missing.
+						if (old_dist >= dist)
 						{
 							old_dist = dist;
 							((Behaviour)guiElement).enabled = true;
@@ -75,6 +75,7 @@ public class world2screen : MonoBehaviour {
 						}
 						else
 						{
+							old_dist = dist;
 							((Behaviour)guiElement).enabled = false;
 							guiText.text="";							
 						}						

@@ -114,6 +114,14 @@ public class BomberTests : GameTest
         Assert.True(ring.renderer.material.color.a < 1);
         Host.Run(0.2f);
         Assert.False(ring);
+        // However long the game has run, a fade-out takes fadeRate a second.
+        var fading = new GameObject("fading");
+        fading.AddComponent<Renderer>();
+        var fade = fading.AddComponent<Expando>();
+        fade.debris = debris.transform;
+        fade.StartCoroutine(new CompilerGenerated.FadeOut___generator202_Enumerator(fade));
+        Assert.Equal(1 - fade.fadeRate * Time.deltaTime, fading.renderer.material.color.a, 3);
+        Object.Destroy(fading);
 
         var smoke = new GameObject("smoke");
         smoke.AddComponent<Renderer>();

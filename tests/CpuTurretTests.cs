@@ -150,6 +150,8 @@ public class CpuTurretTests : GameTest
         Assert.Equal(30, last.howMuchArmour);
         GameManager.nukeEnabled = true;
         last.ApplyDamageFromPlayer(new Array(0, 34));
+        // A second hit in the same frame finds it dead already and repeats nothing.
+        last.ApplyDamageFromPlayer(new Array(1, 10));
         Assert.False(GameManager.nukeEnabled);
         Assert.Equal((1, 1500, 1), (GameManager.playerScore, GameManager.gameScore, GameManager.enemiesDestroyed));
         Assert.Empty(GameManager.cpuTurretTable);
@@ -199,6 +201,18 @@ public class CpuTurretTests : GameTest
         Host.Run(1);
         Assert.False(GameObject.Find("missileCam(Clone)"));
         Assert.False(label.guiText.enabled);
+        // A camera standing still keeps it; one that backs off hides it until it comes nearer.
+        var watcher = new GameObject("watcher").AddComponent<Camera>();
+        watcher.transform.position = new Vector3(0, 3, 15);
+        world2screen.cam = watcher;
+        Host.Run(0.1f);
+        Assert.True(label.guiText.enabled);
+        watcher.transform.position = new Vector3(0, 3, 10);
+        Host.Step();
+        Assert.False(label.guiText.enabled);
+        watcher.transform.position = new Vector3(0, 3, 12);
+        Host.Step();
+        Assert.True(label.guiText.enabled);
     }
 
     [Theory]

@@ -46,14 +46,17 @@ public class RulesTests : GameTest
         var game = Boot();
         GameManager.sel_diff = difficulty;
         GameManager.sel_enemies = 3;
-        GameManager.whichLevel = arena;
+        // The figures follow the arena picked for this round, not the one played before it.
+        GameManager.DEMO = false;
+        GameManager.sel_env = game.LevelNum(arena);
+        GameManager.whichLevel = arena == "SnowLevel" ? "MonolithLevel" : "SnowLevel";
         game.ArePrefsSet();
         Assert.Equal(wind, GameManager.gameWind);
         Assert.Equal(wind / 1000, GameManager.gameWindReal);
         Assert.Equal(wait, GameManager.cpuWaitTime);
         Assert.Equal(time, System.Convert.ToSingle(GameManager.origTime));
         Assert.Equal(GameManager.origTime, GameManager.timeLeft);
-        Assert.Equal("CanyonLevel", GameManager.whichLevel);
+        Assert.Equal(arena, GameManager.whichLevel);
     }
 
     [Fact]

@@ -101,9 +101,7 @@ internal class FadeOut___generator202_Enumerator : Boo.Lang.AbstractGeneratorEnu
         case 0:
         case 1:
             if (this.self.renderer.material.color.a > 0) {
-                // The step uses Time.time rather than deltaTime, so it grows the longer the game
-                // has been running.
-                this.fadedAlpha = this.self.renderer.material.color.a - (this.self.fadeRate * UnityEngine.Time.time);
+                this.fadedAlpha = this.self.renderer.material.color.a - (this.self.fadeRate * UnityEngine.Time.deltaTime);
                 this.fadedColor = this.self.renderer.material.color;
                 this.fadedColor.a = this.fadedAlpha;
                 this.self.renderer.material.color = this.fadedColor;
