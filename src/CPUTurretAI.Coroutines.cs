@@ -1,11 +1,6 @@
 using System.Collections;
 using UnityEngine;
 
-/// <summary>
-/// Takes no arguments; holds HasWind or HasNoWind as the turret's aim routine.
-/// </summary>
-public delegate void ___callable92();
-
 public partial class CPUTurretAI : MonoBehaviour
 {
 	public IEnumerator Start()

@@ -45,11 +45,11 @@ namespace CompilerGenerated
           // routine, and any other value uses the wind routine.
           if (global::Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GameState.windStrength, "Calm") || global::Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GameState.windStrength, "Breeze"))
           {
-            this.self.___controlState(new ___callable92(this.self.HasNoWind));
+            this.self.___controlState(new global::System.Action(this.self.HasNoWind));
           }
           else
           {
-            this.self.___controlState(new ___callable92(this.self.HasWind));
+            this.self.___controlState(new global::System.Action(this.self.HasWind));
           }
         }
         
@@ -178,7 +178,7 @@ namespace CompilerGenerated
                 this.relative = this.self.transform.InverseTransformPoint((global::UnityEngine.Vector3)this.self.___hitPnt());
                 // This gives the impact's bearing in the turret's local space, converted from
                 // radians to degrees.
-                this.angle = global::UnityEngine.Mathf.Atan2(this.relative.x, this.relative.z) * 57.29578F;
+                this.angle = global::UnityEngine.Mathf.Atan2(this.relative.x, this.relative.z) * global::UnityEngine.Mathf.Rad2Deg;
                 if (this.angle > this.self.___lastAngleUsed())
                 {
                   // Only half the measured angle is applied, so the aim closes in over several
