@@ -1,9 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
-using System.Text;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -213,9 +209,8 @@ public partial class GameManager : MonoBehaviour
             // Difficulty is stored as text and turned back into a number. Unrecognised text maps
             // to 0 (practice).
             gameDifficulty = PlayerPrefs.GetString("Game Difficulty", ReturnLevelText(sel_diff));
-            sel_diff = ReturnLevelNumber((string) UnityScript.Lang.UnityRuntimeServices.ImplicitCast(
-                (object) gameDifficulty, typeof(string)));
-            pbSettings[(object) "filterHS"] = PlayerPrefs.GetInt("filterHS", 0);
+            sel_diff = ReturnLevelNumber((string) gameDifficulty);
+            pbSettings["filterHS"] = PlayerPrefs.GetInt("filterHS", 0);
         }
         else
         {
@@ -223,8 +218,7 @@ public partial class GameManager : MonoBehaviour
             sel_env = 3;
             go_scores = 0;
             gameDifficulty = "beginner";
-            sel_diff = ReturnLevelNumber((string) UnityScript.Lang.UnityRuntimeServices.ImplicitCast(
-                (object) gameDifficulty, typeof(string)));
+            sel_diff = ReturnLevelNumber((string) gameDifficulty);
         }
     }
 
@@ -306,40 +300,39 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public void GrabUserSelectedLevel(int lvl)
     {
-        var tempNumber = lvl;
-        if (tempNumber == 1)
+        if (lvl == 1)
         {
             whichLevel = "AlpineLevel";
         }
-        else if (tempNumber == 2)
+        else if (lvl == 2)
         {
             whichLevel = "SnowLevel";
         }
-        else if (tempNumber == 3)
+        else if (lvl == 3)
         {
             whichLevel = "CanyonLevel";
         }
-        else if (tempNumber == 4)
+        else if (lvl == 4)
         {
             whichLevel = "MonolithLevel";
         }
-        else if (tempNumber == 5)
+        else if (lvl == 5)
         {
             whichLevel = "FaultlineLevel";
         }
-        else if (tempNumber == 6)
+        else if (lvl == 6)
         {
             whichLevel = "IslandsLevel";
         }
-        else if (tempNumber == 7)
+        else if (lvl == 7)
         {
             whichLevel = "LavaLevel";
         }
-        else if (tempNumber == 8)
+        else if (lvl == 8)
         {
             whichLevel = "MoonLevel";
         }
-        else if (tempNumber == 9)
+        else if (lvl == 9)
         {
             whichLevel = "RingLevel";
         }
@@ -351,40 +344,39 @@ public partial class GameManager : MonoBehaviour
     public int LevelNum(string lvl)
     {
         var r = 0;
-        var tempStr = lvl;
-        if (tempStr == "AlpineLevel")
+        if (lvl == "AlpineLevel")
         {
             r = 1;
         }
-        else if (tempStr == "SnowLevel")
+        else if (lvl == "SnowLevel")
         {
             r = 2;
         }
-        else if (tempStr == "CanyonLevel")
+        else if (lvl == "CanyonLevel")
         {
             r = 3;
         }
-        else if (tempStr == "MonolithLevel")
+        else if (lvl == "MonolithLevel")
         {
             r = 4;
         }
-        else if (tempStr == "FaultlineLevel")
+        else if (lvl == "FaultlineLevel")
         {
             r = 5;
         }
-        else if (tempStr == "IslandsLevel")
+        else if (lvl == "IslandsLevel")
         {
             r = 6;
         }
-        else if (tempStr == "LavaLevel")
+        else if (lvl == "LavaLevel")
         {
             r = 7;
         }
-        else if (tempStr == "MoonLevel")
+        else if (lvl == "MoonLevel")
         {
             r = 8;
         }
-        else if (tempStr == "RingLevel")
+        else if (lvl == "RingLevel")
         {
             r = 9;
         }
@@ -396,23 +388,22 @@ public partial class GameManager : MonoBehaviour
     public void GameScoring()
     {
         playerScore++;
-        var tempInt = sel_diff;
-        if (tempInt == 1)
+        if (sel_diff == 1)
         {
             gameScore += 500;
             DisplayScore();
         }
-        else if (tempInt == 2)
+        else if (sel_diff == 2)
         {
             gameScore += 1000;
             DisplayScore();
         }
-        else if (tempInt == 3)
+        else if (sel_diff == 3)
         {
             gameScore += 1500;
             DisplayScore();
         }
-        else if (tempInt == 4)
+        else if (sel_diff == 4)
         {
             gameScore += 2000;
             DisplayScore();
@@ -478,8 +469,6 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public void CalculateGameScore()
     {
-        var tempInt = 0;
-
         scoreGameScore = gameScore;
         scoreFinalScore = scoreGameScore;
         // Counts opponents fought as earlier rounds' enemiesFought plus this round's sel_enemies.
@@ -491,23 +480,22 @@ public partial class GameManager : MonoBehaviour
         // for levels 1 to 4. Practice gets none even when won.
         if (youWon && !playerDead)
         {
-            tempInt = sel_diff;
-            if (tempInt == 1)
+            if (sel_diff == 1)
             {
                 scoreFinalScore += 5000;
                 scoreLastStanding = 5000;
             }
-            else if (tempInt == 2)
+            else if (sel_diff == 2)
             {
                 scoreFinalScore += 7500;
                 scoreLastStanding = 7500;
             }
-            else if (tempInt == 3)
+            else if (sel_diff == 3)
             {
                 scoreFinalScore += 10000;
                 scoreLastStanding = 10000;
             }
-            else if (tempInt == 4)
+            else if (sel_diff == 4)
             {
                 scoreFinalScore += 15000;
                 scoreLastStanding = 15000;
@@ -568,9 +556,7 @@ public partial class GameManager : MonoBehaviour
     public void ArePrefsSet()
     {
         SelectGameArenaRandomOrNot();
-        var wasBankerChoice = 0;
-        var tempInt = sel_diff;
-        if (tempInt == 0)
+        if (sel_diff == 0)
         {
             gameWind = 0;
             // gameWindReal is wind scaled down by 1000, e.g. 16 becomes 0.016.
@@ -579,7 +565,7 @@ public partial class GameManager : MonoBehaviour
             cpuWaitTime = 6;
             origTime = 999f;
         }
-        else if (tempInt == 1)
+        else if (sel_diff == 1)
         {
             gameWind = 0;
             gameWindReal = gameWind / 1000;
@@ -588,7 +574,7 @@ public partial class GameManager : MonoBehaviour
             // Beginner round length grows 2 s per enemy, e.g. 3 enemies gives 187 s.
             origTime = 181f + (sel_enemies * 2);
         }
-        else if (tempInt == 2)
+        else if (sel_diff == 2)
         {
             if (whichLevel == "SnowLevel")
             {
@@ -607,7 +593,7 @@ public partial class GameManager : MonoBehaviour
             // wind.
             origTime = 121f + (sel_enemies * 5);
         }
-        else if (tempInt == 3)
+        else if (sel_diff == 3)
         {
             if (whichLevel == "SnowLevel")
             {
@@ -630,8 +616,7 @@ public partial class GameManager : MonoBehaviour
 
             // Random.Range(0, 10) gives 0 to 9, so values 0 to 5 set selectPlayer in 6 of 10
             // rounds.
-            wasBankerChoice = Random.Range(0, 10);
-            if (wasBankerChoice <= 5)
+            if (Random.Range(0, 10) <= 5)
             {
                 selectPlayer = true;
             }
@@ -640,7 +625,7 @@ public partial class GameManager : MonoBehaviour
                 selectPlayer = false;
             }
         }
-        else if (tempInt == 4)
+        else if (sel_diff == 4)
         {
             // uberhell adds sel_enemies plus 12 seconds, e.g. 3 enemies gives 106 s.
             origTime = 91f + (sel_enemies + 12);
@@ -662,8 +647,7 @@ public partial class GameManager : MonoBehaviour
             cpuWaitTime = 2;
             origTime = 91f + (sel_enemies + 12);
 
-            wasBankerChoice = Random.Range(0, 10);
-            if (wasBankerChoice <= 5)
+            if (Random.Range(0, 10) <= 5)
             {
                 selectPlayer = true;
             }
@@ -764,40 +748,39 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public void PickMeAnUnplayedRandomLevel(int num)
     {
-        var tempInt = num;
-        if (tempInt == 1)
+        if (num == 1)
         {
             whichLevel = "AlpineLevel";
         }
-        else if (tempInt == 2)
+        else if (num == 2)
         {
             whichLevel = "SnowLevel";
         }
-        else if (tempInt == 3)
+        else if (num == 3)
         {
             whichLevel = "CanyonLevel";
         }
-        else if (tempInt == 4)
+        else if (num == 4)
         {
             whichLevel = "MonolithLevel";
         }
-        else if (tempInt == 5)
+        else if (num == 5)
         {
             whichLevel = "FaultlineLevel";
         }
-        else if (tempInt == 6)
+        else if (num == 6)
         {
             whichLevel = "IslandsLevel";
         }
-        else if (tempInt == 7)
+        else if (num == 7)
         {
             whichLevel = "LavaLevel";
         }
-        else if (tempInt == 8)
+        else if (num == 8)
         {
             whichLevel = "MoonLevel";
         }
-        else if (tempInt == 9)
+        else if (num == 9)
         {
             whichLevel = "RingLevel";
         }
@@ -828,10 +811,9 @@ public partial class GameManager : MonoBehaviour
             grabbedBonusIconsGOs = true;
         }
 
-        var tempFrameNum = frame_num;
         var tempGUITexture = RuntimeServices.GetProperty(bonusNuke, "guiTexture");
         var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-        RuntimeServices.SetProperty(tempTexture, "frame", tempFrameNum);
+        RuntimeServices.SetProperty(tempTexture, "frame", frame_num);
         // The texture and guiTexture are written back in order so the frame change reaches the
         // icon.
         UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
@@ -849,10 +831,9 @@ public partial class GameManager : MonoBehaviour
             grabbedBonusIconsGOs = true;
         }
 
-        var tempFrameNum = frame_num;
         var tempGUITexture = RuntimeServices.GetProperty(bonusMissile, "guiTexture");
         var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-        RuntimeServices.SetProperty(tempTexture, "frame", tempFrameNum);
+        RuntimeServices.SetProperty(tempTexture, "frame", frame_num);
         UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
         {
             new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -872,17 +853,13 @@ public partial class GameManager : MonoBehaviour
             grabbedBonusIconsGOs = true;
         }
 
-        var tempStr = "";
-        var tempStr2 = "";
         if (state == "on")
         {
-            tempStr = bunker;
-            if (tempStr == "health")
+            if (bunker == "health")
             {
-                var val = 1;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusHealth, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 1);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -890,12 +867,11 @@ public partial class GameManager : MonoBehaviour
                         tempGUITexture)
                 });
             }
-            else if (tempStr == "radar")
+            else if (bunker == "radar")
             {
-                var val = 1;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusRadar, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 1);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -903,12 +879,11 @@ public partial class GameManager : MonoBehaviour
                         tempGUITexture)
                 });
             }
-            else if (tempStr == "shield")
+            else if (bunker == "shield")
             {
-                var val = 1;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusShield, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 1);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -916,12 +891,11 @@ public partial class GameManager : MonoBehaviour
                         tempGUITexture)
                 });
             }
-            else if (tempStr == "storerot")
+            else if (bunker == "storerot")
             {
-                var val = 1;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusStoreRotate, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 1);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -929,12 +903,11 @@ public partial class GameManager : MonoBehaviour
                         tempGUITexture)
                 });
             }
-            else if (tempStr == "megahealth")
+            else if (bunker == "megahealth")
             {
-                var val = 1;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusMegaHealth, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 1);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -945,13 +918,11 @@ public partial class GameManager : MonoBehaviour
         }
         else
         {
-            tempStr2 = bunker;
-            if (tempStr2 == "health")
+            if (bunker == "health")
             {
-                var val = 0;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusHealth, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 0);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -959,12 +930,11 @@ public partial class GameManager : MonoBehaviour
                         tempGUITexture)
                 });
             }
-            else if (tempStr2 == "radar")
+            else if (bunker == "radar")
             {
-                var val = 0;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusRadar, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 0);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -972,12 +942,11 @@ public partial class GameManager : MonoBehaviour
                         tempGUITexture)
                 });
             }
-            else if (tempStr2 == "shield")
+            else if (bunker == "shield")
             {
-                var val = 0;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusShield, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 0);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -985,12 +954,11 @@ public partial class GameManager : MonoBehaviour
                         tempGUITexture)
                 });
             }
-            else if (tempStr2 == "storerot")
+            else if (bunker == "storerot")
             {
-                var val = 0;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusStoreRotate, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 0);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -998,12 +966,11 @@ public partial class GameManager : MonoBehaviour
                         tempGUITexture)
                 });
             }
-            else if (tempStr2 == "megahealth")
+            else if (bunker == "megahealth")
             {
-                var val = 0;
                 var tempGUITexture = RuntimeServices.GetProperty(bonusMegaHealth, "guiTexture");
                 var tempTexture = RuntimeServices.GetProperty(tempGUITexture, "texture");
-                RuntimeServices.SetProperty(tempTexture, "frame", val);
+                RuntimeServices.SetProperty(tempTexture, "frame", 0);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]
                 {
                     new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempGUITexture, "texture", tempTexture),
@@ -1020,24 +987,23 @@ public partial class GameManager : MonoBehaviour
     public int ReturnLevelNumber(string str)
     {
         var r = 0;
-        var tempStr = str;
-        if (tempStr == "practice")
+        if (str == "practice")
         {
             r = 0;
         }
-        else if (tempStr == "beginner")
+        else if (str == "beginner")
         {
             r = 1;
         }
-        else if (tempStr == "advance")
+        else if (str == "advance")
         {
             r = 2;
         }
-        else if (tempStr == "expert")
+        else if (str == "expert")
         {
             r = 3;
         }
-        else if (tempStr == "uberhell")
+        else if (str == "uberhell")
         {
             r = 4;
         }
@@ -1051,24 +1017,23 @@ public partial class GameManager : MonoBehaviour
     public string ReturnLevelText(int num)
     {
         string r = null;
-        var tempInt = num;
-        if (tempInt == 0)
+        if (num == 0)
         {
             r = "practice";
         }
-        else if (tempInt == 1)
+        else if (num == 1)
         {
             r = "beginner";
         }
-        else if (tempInt == 2)
+        else if (num == 2)
         {
             r = "advance";
         }
-        else if (tempInt == 3)
+        else if (num == 3)
         {
             r = "expert";
         }
-        else if (tempInt == 4)
+        else if (num == 4)
         {
             r = "uberhell";
         }
