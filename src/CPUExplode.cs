@@ -36,13 +36,11 @@ public class CPUExplode : MonoBehaviour
         // A zero gameWind switches drift off entirely, whatever xWind and zWind hold.
         if (GameManager.gameWind != 0.0f)
         {
-            float num = rigidbody.velocity.x + GameState.xWind / 2;
             Vector3 vector = rigidbody.velocity;
-            vector.x = num;
+            vector.x += GameState.xWind / 2;
             rigidbody.velocity = vector;
-            float num3 = rigidbody.velocity.z + GameState.zWind / 2;
             vector = rigidbody.velocity;
-            vector.z = num3;
+            vector.z += GameState.zWind / 2;
             rigidbody.velocity = vector;
         }
     }
@@ -52,8 +50,7 @@ public class CPUExplode : MonoBehaviour
         object contact = null;
         object rotation = null;
         object position = null;
-        string text = (string)UnityRuntimeServices.ImplicitCast(
-            RuntimeServices.GetProperty(collision.collider, "name"), typeof(string));
+        string text = collision.collider.name;
         // Only the first contact point sets where the explosion appears and how it is oriented.
         contact = collision.contacts[0];
         // Turns the explosion so its up axis lies along the surface normal at the impact point.
@@ -88,7 +85,7 @@ public class CPUExplode : MonoBehaviour
         }
         // parentsName is set only through StoreParentName; the report is sent only when an object
         // with that name is found.
-        obj = GameObject.Find((string)UnityRuntimeServices.ImplicitCast(parentsName, typeof(string)));
+        obj = GameObject.Find((string)parentsName);
         if (!RuntimeServices.EqualityOperator(obj, null))
         {
             UnityRuntimeServices.Invoke(obj, "SendMessage", new object[] { "ExplosionPoint", collision }, typeof(MonoBehaviour));

@@ -15,10 +15,6 @@ public class CPUProjectileGameLogic : MonoBehaviour
 
     private Rigidbody myR;
 
-    public CPUProjectileGameLogic()
-    {
-    }
-
     public void Awake()
     {
         GameLogicController = GameObject.Find("GameLogic");

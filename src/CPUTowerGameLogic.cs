@@ -124,7 +124,7 @@ public class CPUTowerGameLogic : MonoBehaviour
 
     public void ApplyDamage(object damagePerHit)
     {
-        bool flag = true;
+        bool callDropship = true;
         howMuchArmour = RuntimeServices.UnboxInt32(
             RuntimeServices.InvokeBinaryOperator("op_Subtraction", howMuchArmour, damagePerHit));
         // Death needs armour below zero, so exactly 0 survives; amDead keeps later hits from
@@ -146,21 +146,20 @@ public class CPUTowerGameLogic : MonoBehaviour
                         {
                             if (RuntimeServices.EqualityOperator(GameManager.replaceTurret[i], name))
                             {
-                                flag = false;
+                                callDropship = false;
                             }
                         }
                     }
-                    if (flag)
+                    if (callDropship)
                     {
                         GameManager.dropshipMax = GameManager.dropshipMax - 1;
                         GameManager.replaceTurret.Push(name);
-                        Vector3 position;
                         // The dropship appears 150 units above the turret and uses the smoker's
                         // rotation.
-                        Vector3 vector = position = new Vector3(transform.position.x, transform.position.y + 150,
+                        Vector3 position = new Vector3(transform.position.x, transform.position.y + 150,
                             transform.position.z);
                         Quaternion rotation = smoker.rotation;
-                        Instantiate(dropshipPrefab, vector, rotation);
+                        Instantiate(dropshipPrefab, position, rotation);
                     }
                 }
             }
@@ -178,7 +177,7 @@ public class CPUTowerGameLogic : MonoBehaviour
     /// </summary>
     public void ApplyDamageFromPlayer(object damagePerHit)
     {
-        bool flag = true;
+        bool callDropship = true;
         if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(damagePerHit, "", new object[] { 0 }), 1))
         {
             GameManager.playWhichTurretSound = "radiusHit";
@@ -244,19 +243,18 @@ public class CPUTowerGameLogic : MonoBehaviour
                     {
                         if (RuntimeServices.EqualityOperator(GameManager.replaceTurret[i], name))
                         {
-                            flag = false;
+                            callDropship = false;
                         }
                     }
                 }
-                if (flag)
+                if (callDropship)
                 {
                     GameManager.dropshipMax = GameManager.dropshipMax - 1;
                     GameManager.replaceTurret.Push(name);
-                    Vector3 position;
-                    Vector3 vector = position = new Vector3(transform.position.x, transform.position.y + 150,
+                    Vector3 position = new Vector3(transform.position.x, transform.position.y + 150,
                         transform.position.z);
                     Quaternion rotation = smoker.rotation;
-                    Instantiate(dropshipPrefab, vector, rotation);
+                    Instantiate(dropshipPrefab, position, rotation);
                 }
             }
             GameManager.enemiesDestroyed = GameManager.enemiesDestroyed + 1;

@@ -37,8 +37,6 @@ public class TurretGameLogic : MonoBehaviour
 	public Texture NormalTex70;
 	public Camera myCamera;
 	
-	public TurretGameLogic() {}
-
 	public void Awake()
 	{
 		if (GameManager.whichLevel == "SnowLevel") 
@@ -59,7 +57,7 @@ public class TurretGameLogic : MonoBehaviour
 		HelpText = GameObject.Find("GUI/onlineHelp");
 		barrelSmudgeGUI = GameObject.Find("GUI/barrelSmudgeGUI");
 		// The health display index is armour / 5 + 1, so 100 armour gives 21 and 0 gives 1.
-		playerHealthGUI.SendMessage("SetHealthTexture", (int)(howMuchArmour / 5) + 1);
+		playerHealthGUI.SendMessage("SetHealthTexture", howMuchArmour / 5 + 1);
 	}
 	
 	public void Update()
@@ -244,8 +242,8 @@ public class TurretGameLogic : MonoBehaviour
 		// Index 0 is the hit kind: 0 marks a direct shot and 1 marks blast damage, as sent from
 		// ApplyBlastDamage.
 		UnityScript.Lang.Array hit = new UnityScript.Lang.Array( new object[] {0, shotDamage});
-		string hitType = (string)UnityRuntimeServices.ImplicitCast(Boo.Lang.Runtime.RuntimeServices.GetProperty(collision.collider, "name"), typeof(string));
-		if (Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("Bunker") > -1) || Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("shield") > -1) || Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("missle") > -1)  || Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("health") > -1))
+		string hitType = collision.collider.name;
+		if (hitType.IndexOf("Bunker") > -1 || hitType.IndexOf("shield") > -1 || hitType.IndexOf("missle") > -1  || hitType.IndexOf("health") > -1)
 		{
 			if (GameManager.instance.can_sfx())
 			{ 			
@@ -254,7 +252,7 @@ public class TurretGameLogic : MonoBehaviour
 		}
 		// Any name containing "turret" matches here, including "cpuTurret", so turret hits never
 		// reach the bunker branches below.
-		if (Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("cpuTurret") > -1) || Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("barrel") > -1) || Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("turret") > -1))
+		if (hitType.IndexOf("cpuTurret") > -1 || hitType.IndexOf("barrel") > -1 || hitType.IndexOf("turret") > -1)
 		{
 			UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetProperty(Boo.Lang.Runtime.RuntimeServices.GetProperty(collision.collider, "transform"), "root"), "SendMessage", new object[]
 				{
@@ -286,7 +284,7 @@ public class TurretGameLogic : MonoBehaviour
 			}	
 			GameManager.instance.DisplayScore();
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("healthBunker") > -1))
+		else if (hitType.IndexOf("healthBunker") > -1)
 		{
 			// Destroying a health bunker restores full armour, whatever the level was before.
 			howMuchArmour = 100;
@@ -304,7 +302,7 @@ public class TurretGameLogic : MonoBehaviour
 					GameManager.playWhichTurretSound = "armourRestored";
 				}
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("nukeBunker") > -1))
+		else if (hitType.IndexOf("nukeBunker") > -1)
 		{	
 			GameManager.timeLeft = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", GameManager.timeLeft, 30);
 			GameManager.nukeAvailable = checked( GameManager.nukeAvailable + 1);
@@ -318,7 +316,7 @@ public class TurretGameLogic : MonoBehaviour
 			GameManager.instance.DisplayScore();
 			GameManager.playWhichTurretSound = "nukeAquired";
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("missile") > -1))
+		else if (hitType.IndexOf("missile") > -1)
 		{	
 			GameManager.timeLeft = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", GameManager.timeLeft, 30);
 			GameManager.bunkerMiDestroyed = checked( GameManager.bunkerMiDestroyed + 1);
@@ -350,7 +348,7 @@ public class TurretGameLogic : MonoBehaviour
 			GameManager.instance.DisplayScore();
 			GameManager.playWhichTurretSound = "missilesAquired";
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("megaHealth") > -1))
+		else if (hitType.IndexOf("megaHealth") > -1)
 		{
 			GameManager.timeLeft = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", GameManager.timeLeft, 60);
 			GameManager.megahealthAvailable = true;
@@ -363,7 +361,7 @@ public class TurretGameLogic : MonoBehaviour
 			GameManager.instance.DisplayScore();
 			GameManager.playWhichTurretSound = "megahealthEnabled";
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("bonusBunker") > -1) || Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("dish") > -1))
+		else if (hitType.IndexOf("bonusBunker") > -1 || hitType.IndexOf("dish") > -1)
 		{				
 			GameManager.timeLeft = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", GameManager.timeLeft, 40);
 			GameManager.bunkerCDestroyed = checked( GameManager.bunkerCDestroyed + 1);
@@ -390,7 +388,7 @@ public class TurretGameLogic : MonoBehaviour
 			GameManager.playWhichTurretSound = "wellDone";
 			GameManager.bombersDestroyed = checked( GameManager.bombersDestroyed + 1);
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("drop") > -1))
+		else if (hitType.IndexOf("drop") > -1)
 		{
 			GameManager.timeLeft = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", GameManager.timeLeft, 40);
 			GameManager.dropshipsDestroyed = checked( GameManager.dropshipsDestroyed + 1);
@@ -399,7 +397,7 @@ public class TurretGameLogic : MonoBehaviour
 			GameManager.instance.DisplayScore();
 			GameManager.playWhichTurretSound = "wellDone";
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.ToBool(hitType.IndexOf("shield") > -1))
+		else if (hitType.IndexOf("shield") > -1)
 		{
 			GameManager.timeLeft = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", GameManager.timeLeft, 10);
 			GameManager.bunkerSDestroyed = checked( GameManager.bunkerSDestroyed + 1);
@@ -455,7 +453,7 @@ public class TurretGameLogic : MonoBehaviour
 			GameManager.playerDead = true;
 			GameManager.instance.DisplayScore();
 			// Destroys the whole root object, which removes this turret and its children.
-			UnityEngine.Object.Destroy(((Component)this.transform.root).gameObject);
+			UnityEngine.Object.Destroy(this.transform.root.gameObject);
 		}	
 		else GameManager.instance.DisplayScore();
 	}
@@ -471,7 +469,7 @@ public class TurretGameLogic : MonoBehaviour
 				// On difficulty 1 blast damage is halved and rounded, so 10 becomes 5.
 				howMuchArmour = checked ((int)(howMuchArmour - Mathf.Round(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", Boo.Lang.Runtime.RuntimeServices.GetSlice(hitType, "", new object[]{1}), 2)))));
 			}
-			else howMuchArmour = checked ((int)(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", howMuchArmour, Boo.Lang.Runtime.RuntimeServices.GetSlice(hitType, "", new object[]{1})))));
+			else howMuchArmour = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", howMuchArmour, Boo.Lang.Runtime.RuntimeServices.GetSlice(hitType, "", new object[]{1})));
 			if (GameManager.gameScore > 0)
 			{
 				GameManager.gameScore = checked( GameManager.gameScore - 100);
@@ -484,9 +482,9 @@ public class TurretGameLogic : MonoBehaviour
 			{
 				// Other hits take a third of the damage on difficulty 1 and half otherwise; 34
 				// gives 11 and 17.
-				howMuchArmour = (int)(checked( (int)(howMuchArmour - Mathf.Round(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", Boo.Lang.Runtime.RuntimeServices.GetSlice(hitType, "", new object[]{1}), 3))))));
+				howMuchArmour = checked ((int)(howMuchArmour - Mathf.Round(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", Boo.Lang.Runtime.RuntimeServices.GetSlice(hitType, "", new object[]{1}), 3)))));
 			}
-			else howMuchArmour = (int)(checked( (int)(howMuchArmour - Mathf.Round(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", Boo.Lang.Runtime.RuntimeServices.GetSlice(hitType, "", new object[]{1}), 2))))));
+			else howMuchArmour = checked ((int)(howMuchArmour - Mathf.Round(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", Boo.Lang.Runtime.RuntimeServices.GetSlice(hitType, "", new object[]{1}), 2)))));
 			// Score is only reduced while positive; from 30 it can still drop to -20.
 			if (GameManager.gameScore > 0)
 			{
@@ -504,7 +502,7 @@ public class TurretGameLogic : MonoBehaviour
 			HelpText.guiText.text = "Use your mouse to orbit the playing arena to watch the outcome of the game.\nOr hit Escape to end the game.";
 			GameManager.playerDead = true;
 			GameManager.instance.DisplayScore();
-			UnityEngine.Object.Destroy(((Component)this.transform.root).gameObject);
+			UnityEngine.Object.Destroy(this.transform.root.gameObject);
 		}
 		// This still runs after the root object is destroyed, because Destroy takes effect at the
 		// end of the frame.

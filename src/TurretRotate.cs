@@ -13,8 +13,6 @@ public class TurretRotate : MonoBehaviour
 	private object velocityGUI;
 	private Transform myT;
 	
-	public TurretRotate() {}
-
 	public void Start()
 	{
 		myT = transform;

@@ -14,7 +14,7 @@ public class world2screen : MonoBehaviour {
 	private RaycastHit hit;
 	public void Start () {
 		
-		((Behaviour)guiElement).enabled = false;
+		guiElement.enabled = false;
 		guiText.text="";
 		
 		var colr = guiText.material.color;
@@ -58,7 +58,7 @@ public class world2screen : MonoBehaviour {
 						if (old_dist >= dist)
 						{
 							old_dist = dist;
-							((Behaviour)guiElement).enabled = true;
+							guiElement.enabled = true;
 							guiText.text = target.tag+"\nArmor: "+GLscript.howMuchArmour+"%";
 							var tLoc = cam.WorldToViewportPoint(target.position);	
 							// Time.time as the Lerp factor is clamped to 1 after the first second,
@@ -76,22 +76,22 @@ public class world2screen : MonoBehaviour {
 						else
 						{
 							old_dist = dist;
-							((Behaviour)guiElement).enabled = false;
+							guiElement.enabled = false;
 							guiText.text="";							
 						}						
 					}
 					else
-					((Behaviour)guiElement).enabled = false;
+					guiElement.enabled = false;
 			}
 		}
 		else
 		{
-			((Behaviour)guiElement).enabled = false;		
+			guiElement.enabled = false;		
 			old_dist=100000;
 			guiText.text="";
 		}
 		}
 		else
-		((Behaviour)guiElement).enabled = false;
+		guiElement.enabled = false;
 	}
 }

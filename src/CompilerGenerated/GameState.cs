@@ -10,8 +10,8 @@ internal class Waiting___generator177_Enumerator : Boo.Lang.AbstractGeneratorEnu
     {
         switch (this._state) {
         case 0:
-            UnityEngine.Time.timeScale = float.Parse("1.0", System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
-            return this.Yield(1, new UnityEngine.WaitForSeconds(float.Parse("2", System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture)));
+            UnityEngine.Time.timeScale = 1.0f;
+            return this.Yield(1, new UnityEngine.WaitForSeconds(2f));
         case 1:
             UnityEngine.Screen.showCursor = true;
             GameManager.instance.StopResetTimer();
@@ -46,8 +46,8 @@ internal class SpeedUpWait___generator178_Enumerator : Boo.Lang.AbstractGenerato
         case 0:
             // Time scale is reset to 1 so the 3 second wait runs in real game seconds even after a
             // speed-up.
-            UnityEngine.Time.timeScale = float.Parse("1.0", System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
-            return this.Yield(1, new UnityEngine.WaitForSeconds(float.Parse("3", System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture)));
+            UnityEngine.Time.timeScale = 1.0f;
+            return this.Yield(1, new UnityEngine.WaitForSeconds(3f));
         case 1:
             // This path always counts as a loss and always shows the score screen.
             GameManager.youWon = false;

@@ -29,7 +29,7 @@ internal class Waiting___generator197_Enumerator : Boo.Lang.AbstractGeneratorEnu
     {
         switch (this._state) {
         case 0:
-            return this.Yield(1, new UnityEngine.WaitForSeconds(float.Parse("5", System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture)));
+            return this.Yield(1, new UnityEngine.WaitForSeconds(5f));
         case 1:
             UnityEngine.Application.Quit();
             this.Yield(2, null);
@@ -46,7 +46,7 @@ internal class Waiting___generator198_Enumerator : Boo.Lang.AbstractGeneratorEnu
     {
         switch (this._state) {
         case 0:
-            return this.Yield(1, new UnityEngine.WaitForSeconds(float.Parse("5", System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture)));
+            return this.Yield(1, new UnityEngine.WaitForSeconds(5f));
         case 1:
             // A sel_diff of 0 goes back to the start screen; every other value opens the score
             // screen.

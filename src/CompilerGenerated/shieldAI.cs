@@ -55,7 +55,7 @@ internal class fader___generator199_Enumerator : Boo.Lang.AbstractGeneratorEnume
             // Alpha falls by 2 per second, so a fully opaque shield disappears in about half a
             // second.
             if (this.self.renderer.material.color.a > 0) {
-                this.fadedAlpha = this.self.renderer.material.color.a - ((float) (2 * UnityEngine.Time.deltaTime));
+                this.fadedAlpha = this.self.renderer.material.color.a - (2 * UnityEngine.Time.deltaTime);
                 this.fadedColor = this.self.renderer.material.color;
                 this.fadedColor.a = this.fadedAlpha;
                 this.self.renderer.material.color = this.fadedColor;
