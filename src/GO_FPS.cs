@@ -13,21 +13,19 @@ public class GO_FPS : UnityEngine.MonoBehaviour
 	
 	public void Start()
 	{
-		int GO_FPSNum = GameManager.go_fps;
-		if ( GO_FPSNum == 0 )
+		if ( GameManager.go_fps == 0 )
 		{
 			item.guiTexture.texture = item0;
 		}
 		else
 		{
-			if ( GO_FPSNum == 1 )
+			if ( GameManager.go_fps == 1 )
 			{
 				item.guiTexture.texture = item1;
 			}
 		}
 		// itemFade records the picture chosen at start, which is the target the fade runs towards.
-		itemFade = (UnityEngine.Texture2D)((UnityEngine.Texture2D)item.guiTexture.texture);
-		return;
+		itemFade = (UnityEngine.Texture2D)item.guiTexture.texture;
 	}
 	
 	public void OnMouseUp()
@@ -38,11 +36,11 @@ public class GO_FPS : UnityEngine.MonoBehaviour
 		}
 		// The object's own name decides the step direction, so one script serves both the left and
 		// right arrows.
-		if ( System.Convert.ToBoolean(((UnityEngine.Object)this).name == "menu_arrow_left4_off") )
+		if ( name == "menu_arrow_left4_off" )
 		{
 			GameManager.go_fps--;
 		}
-		if ( System.Convert.ToBoolean(((UnityEngine.Object)this).name == "menu_arrow_right4_off") )
+		if ( name == "menu_arrow_right4_off" )
 		{
 			GameManager.go_fps++;
 		}
@@ -56,21 +54,19 @@ public class GO_FPS : UnityEngine.MonoBehaviour
 		{
 			GameManager.go_fps = 1;
 		}
-		int GO_FPSNum = GameManager.go_fps;
-		if ( GO_FPSNum == 0 )
+		if ( GameManager.go_fps == 0 )
 		{
 			item.guiTexture.texture = item0;
 		}
 		else
 		{
-			if ( GO_FPSNum == 1 )
+			if ( GameManager.go_fps == 1 )
 			{
 				item.guiTexture.texture = item1;
 			}
 		}
 		// Saved under "go_fps" on every click, even when the name matched neither arrow.
 		UnityEngine.PlayerPrefs.SetInt("go_fps", GameManager.go_fps);
-		return;
 	}
 	
 	public void Update()
@@ -79,7 +75,6 @@ public class GO_FPS : UnityEngine.MonoBehaviour
 		{
 			fade(item.guiTexture, itemFade);
 		}
-		return;
 	}
 	
 	/// <summary>
@@ -92,18 +87,11 @@ public class GO_FPS : UnityEngine.MonoBehaviour
 		UnityEngine.Texture fadeTexture = (UnityEngine.Texture)fadeto;
 		if ( fadeTexture != guiItem.texture )
 		{
-			if ( System.Convert.ToBoolean(guiItem.color.a > (float)0) )
+			if ( guiItem.color.a > 0 )
 			{
 				UnityEngine.Color color = guiItem.color;
-				float a = (float)color.a;
-				float num = (float)UnityEngine.Time.deltaTime;
-				a -= (float)(num * (float)5);
-				UnityEngine.Color a0;
-				guiItem.color = a0 = ((UnityEngine.Color)color);
-				UnityEngine.Color color0 = a0;
-				color0.a = a;
-				UnityEngine.Color c;
-				guiItem.color = c = color0;
+				color.a -= UnityEngine.Time.deltaTime * 5;
+				guiItem.color = color;
 			}
 			else
 			{
@@ -112,38 +100,24 @@ public class GO_FPS : UnityEngine.MonoBehaviour
 		}
 		if ( fadeTexture == guiItem.texture )
 		{
-			if ( System.Convert.ToBoolean(guiItem.color.a < (float)1) )
+			if ( guiItem.color.a < 1 )
 			{
-				UnityEngine.Color a1 = guiItem.color;
-				float a2 = (float)a1.a;
-				float num0 = (float)UnityEngine.Time.deltaTime;
-				a2 += (float)(num0 * (float)5);
-				UnityEngine.Color a3;
-				guiItem.color = a3 = ((UnityEngine.Color)a1);
-				UnityEngine.Color color1 = a3;
-				color1.a = a2;
-				UnityEngine.Color c0;
-				guiItem.color = c0 = color1;
+				UnityEngine.Color color = guiItem.color;
+				color.a += UnityEngine.Time.deltaTime * 5;
+				guiItem.color = color;
 			}
 			else
 			{
 				fading = false;
-				UnityEngine.Color a4 = guiItem.color;
-				a4.a = 1;
-				UnityEngine.Color a5;
-				guiItem.color = a5 = ((UnityEngine.Color)a4);
-				UnityEngine.Color color2 = a5;
-				color2.a = 1;
-				UnityEngine.Color c1;
-				guiItem.color = c1 = color2;
+				UnityEngine.Color color = guiItem.color;
+				color.a = 1;
+				guiItem.color = color;
 			}
 		}
-		return;
 	}
 	
 	public void Main()
 	{
-		return;
 	}
 	
 }

@@ -12,21 +12,19 @@ public class GO_Mouse : UnityEngine.MonoBehaviour
 	
 	public void Start()
 	{
-		int GO_MouseNum = GameManager.go_mouse;
-		if ( GO_MouseNum == 0 )
+		if ( GameManager.go_mouse == 0 )
 		{
 			item.guiTexture.texture = item0;
 		}
 		else
 		{
-			if ( GO_MouseNum == 1 )
+			if ( GameManager.go_mouse == 1 )
 			{
 				item.guiTexture.texture = item1;
 			}
 		}
 		// The picture set at start becomes the fade target.
-		itemFade = (UnityEngine.Texture2D)((UnityEngine.Texture2D)item.guiTexture.texture);
-		return;
+		itemFade = (UnityEngine.Texture2D)item.guiTexture.texture;
 	}
 	
 	public void OnMouseUp()
@@ -36,11 +34,11 @@ public class GO_Mouse : UnityEngine.MonoBehaviour
 			item.audio.Play();
 		}
 		// The object's name selects left or right, so both arrows share this script.
-		if ( System.Convert.ToBoolean(((UnityEngine.Object)this).name == "menu_arrow_left3_off") )
+		if ( name == "menu_arrow_left3_off" )
 		{
 			GameManager.go_mouse--;
 		}
-		if ( System.Convert.ToBoolean(((UnityEngine.Object)this).name == "menu_arrow_right3_off") )
+		if ( name == "menu_arrow_right3_off" )
 		{
 			GameManager.go_mouse++;
 		}
@@ -53,21 +51,19 @@ public class GO_Mouse : UnityEngine.MonoBehaviour
 		{
 			GameManager.go_mouse = 1;
 		}
-		int GO_MouseNum = GameManager.go_mouse;
-		if ( GO_MouseNum == 0 )
+		if ( GameManager.go_mouse == 0 )
 		{
 			item.guiTexture.texture = item0;
 		}
 		else
 		{
-			if ( GO_MouseNum == 1 )
+			if ( GameManager.go_mouse == 1 )
 			{
 				item.guiTexture.texture = item1;
 			}
 		}
 		// Written to PlayerPrefs as "go_mouse" each time the arrow is released.
 		UnityEngine.PlayerPrefs.SetInt("go_mouse", GameManager.go_mouse);
-		return;
 	}
 	
 	public void Update()
@@ -76,7 +72,6 @@ public class GO_Mouse : UnityEngine.MonoBehaviour
 		{
 			fade(item.guiTexture, itemFade);
 		}
-		return;
 	}
 	
 	/// <summary>
@@ -89,18 +84,11 @@ public class GO_Mouse : UnityEngine.MonoBehaviour
 		UnityEngine.Texture fadeTexture = (UnityEngine.Texture)fadeto;
 		if ( fadeTexture != guiItem.texture )
 		{
-			if ( System.Convert.ToBoolean(guiItem.color.a > (float)0) )
+			if ( guiItem.color.a > 0 )
 			{
 				UnityEngine.Color color = guiItem.color;
-				float a = (float)color.a;
-				float num = (float)UnityEngine.Time.deltaTime;
-				a -= (float)(num * (float)5);
-				UnityEngine.Color a0;
-				guiItem.color = a0 = ((UnityEngine.Color)color);
-				UnityEngine.Color color0 = a0;
-				color0.a = a;
-				UnityEngine.Color c;
-				guiItem.color = c = color0;
+				color.a -= UnityEngine.Time.deltaTime * 5;
+				guiItem.color = color;
 			}
 			else
 			{
@@ -109,38 +97,24 @@ public class GO_Mouse : UnityEngine.MonoBehaviour
 		}
 		if ( fadeTexture == guiItem.texture )
 		{
-			if ( System.Convert.ToBoolean(guiItem.color.a < (float)1) )
+			if ( guiItem.color.a < 1 )
 			{
-				UnityEngine.Color a1 = guiItem.color;
-				float a2 = (float)a1.a;
-				float num0 = (float)UnityEngine.Time.deltaTime;
-				a2 += (float)(num0 * (float)5);
-				UnityEngine.Color a3;
-				guiItem.color = a3 = ((UnityEngine.Color)a1);
-				UnityEngine.Color color1 = a3;
-				color1.a = a2;
-				UnityEngine.Color c0;
-				guiItem.color = c0 = color1;
+				UnityEngine.Color color = guiItem.color;
+				color.a += UnityEngine.Time.deltaTime * 5;
+				guiItem.color = color;
 			}
 			else
 			{
 				fading = false;
-				UnityEngine.Color a4 = guiItem.color;
-				a4.a = 1;
-				UnityEngine.Color a5;
-				guiItem.color = a5 = ((UnityEngine.Color)a4);
-				UnityEngine.Color color2 = a5;
-				color2.a = 1;
-				UnityEngine.Color c1;
-				guiItem.color = c1 = color2;
+				UnityEngine.Color color = guiItem.color;
+				color.a = 1;
+				guiItem.color = color;
 			}
 		}
-		return;
 	}
 	
 	public void Main()
 	{
-		return;
 	}
 	
 }

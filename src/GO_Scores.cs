@@ -13,21 +13,19 @@ public class GO_Scores : UnityEngine.MonoBehaviour
 	
 	public void Start()
 	{
-		int go_scoresNum = GameManager.go_scores;
-		if ( go_scoresNum == 0 )
+		if ( GameManager.go_scores == 0 )
 		{
 			item.guiTexture.texture = item0;
 		}
 		else
 		{
-			if ( go_scoresNum == 1 )
+			if ( GameManager.go_scores == 1 )
 			{
 				item.guiTexture.texture = item1;
 			}
 		}
 		// itemFade remembers the starting picture as the fade target.
-		itemFade = (UnityEngine.Texture2D)((UnityEngine.Texture2D)item.guiTexture.texture);
-		return;
+		itemFade = (UnityEngine.Texture2D)item.guiTexture.texture;
 	}
 	
 	public void OnMouseUp()
@@ -37,11 +35,11 @@ public class GO_Scores : UnityEngine.MonoBehaviour
 			item.audio.Play();
 		}
 		// Arrow direction is read from the object name, so both arrows use this script.
-		if ( System.Convert.ToBoolean(((UnityEngine.Object)this).name == "menu_arrow_left2_off") )
+		if ( name == "menu_arrow_left2_off" )
 		{
 			GameManager.go_scores--;
 		}
-		if ( System.Convert.ToBoolean(((UnityEngine.Object)this).name == "menu_arrow_right2_off") )
+		if ( name == "menu_arrow_right2_off" )
 		{
 			GameManager.go_scores++;
 		}
@@ -54,21 +52,19 @@ public class GO_Scores : UnityEngine.MonoBehaviour
 		{
 			GameManager.go_scores = 1;
 		}
-		int go_scoresNum = GameManager.go_scores;
-		if ( go_scoresNum == 0 )
+		if ( GameManager.go_scores == 0 )
 		{
 			item.guiTexture.texture = item0;
 		}
 		else
 		{
-			if ( go_scoresNum == 1 )
+			if ( GameManager.go_scores == 1 )
 			{
 				item.guiTexture.texture = item1;
 			}
 		}
 		// Saved as "go_scores" after every click, changed or not.
 		UnityEngine.PlayerPrefs.SetInt("go_scores", GameManager.go_scores);
-		return;
 	}
 	
 	public void Update()
@@ -77,7 +73,6 @@ public class GO_Scores : UnityEngine.MonoBehaviour
 		{
 			fade(item.guiTexture, itemFade);
 		}
-		return;
 	}
 	
 	/// <summary>
@@ -90,18 +85,11 @@ public class GO_Scores : UnityEngine.MonoBehaviour
 		UnityEngine.Texture fadeTexture = (UnityEngine.Texture)fadeto;
 		if ( fadeTexture != guiItem.texture )
 		{
-			if ( System.Convert.ToBoolean(guiItem.color.a > (float)0) )
+			if ( guiItem.color.a > 0 )
 			{
 				UnityEngine.Color color = guiItem.color;
-				float a = (float)color.a;
-				float num = (float)UnityEngine.Time.deltaTime;
-				a -= (float)(num * (float)5);
-				UnityEngine.Color a0;
-				guiItem.color = a0 = ((UnityEngine.Color)color);
-				UnityEngine.Color color0 = a0;
-				color0.a = a;
-				UnityEngine.Color c;
-				guiItem.color = c = color0;
+				color.a -= UnityEngine.Time.deltaTime * 5;
+				guiItem.color = color;
 			}
 			else
 			{
@@ -110,38 +98,24 @@ public class GO_Scores : UnityEngine.MonoBehaviour
 		}
 		if ( fadeTexture == guiItem.texture )
 		{
-			if ( System.Convert.ToBoolean(guiItem.color.a < (float)1) )
+			if ( guiItem.color.a < 1 )
 			{
-				UnityEngine.Color a1 = guiItem.color;
-				float a2 = (float)a1.a;
-				float num0 = (float)UnityEngine.Time.deltaTime;
-				a2 += (float)(num0 * (float)5);
-				UnityEngine.Color a3;
-				guiItem.color = a3 = ((UnityEngine.Color)a1);
-				UnityEngine.Color color1 = a3;
-				color1.a = a2;
-				UnityEngine.Color c0;
-				guiItem.color = c0 = color1;
+				UnityEngine.Color color = guiItem.color;
+				color.a += UnityEngine.Time.deltaTime * 5;
+				guiItem.color = color;
 			}
 			else
 			{
 				fading = false;
-				UnityEngine.Color a4 = guiItem.color;
-				a4.a = 1;
-				UnityEngine.Color a5;
-				guiItem.color = a5 = ((UnityEngine.Color)a4);
-				UnityEngine.Color color2 = a5;
-				color2.a = 1;
-				UnityEngine.Color c1;
-				guiItem.color = c1 = color2;
+				UnityEngine.Color color = guiItem.color;
+				color.a = 1;
+				guiItem.color = color;
 			}
 		}
-		return;
 	}
 	
 	public void Main()
 	{
-		return;
 	}
 	
 }

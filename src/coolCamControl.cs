@@ -5,10 +5,10 @@ public partial class coolCamControl : UnityEngine.MonoBehaviour
 	private UnityEngine.Transform enemytolookat;
 	private UnityEngine.GameObject coolHUD;
 	private UnityEngine.GameObject noiseCam;
-	private float yMid = (float)0;
-	private float xMid = (float)0;
+	private float yMid = 0;
+	private float xMid = 0;
 	private bool killingMe = false;
-	private float deltaUp = (float)0;
+	private float deltaUp = 0;
 	public UnityEngine.Camera cam;
 	
 	private UnityEngine.Transform myT;
@@ -24,11 +24,11 @@ public partial class coolCamControl : UnityEngine.MonoBehaviour
 		coolHUD = UnityEngine.GameObject.FindWithTag("coolCamHUD");
 		noiseCam = UnityEngine.GameObject.Find("/GUI/noiseCamera");
 		// Depth 1 draws this camera over any camera with a lower depth.
-		cam.depth = (float)1;
+		cam.depth = 1;
 		// yMid is half the viewport height. For example, a rect spanning 0 to 0.5 gives 0.25.
-		yMid = ((cam.rect.yMax - cam.rect.yMin) / (float)2);
+		yMid = (cam.rect.yMax - cam.rect.yMin) / 2;
 		// xMid is half the viewport width, moved 0.02 left. A rect spanning 0 to 0.5 gives 0.23.
-		xMid = ((cam.rect.xMax - cam.rect.xMin) / (float)2 - 0.02F);
+		xMid = (cam.rect.xMax - cam.rect.xMin) / 2 - 0.02F;
 		// Keeps the HUD text's own colour so levels other than 1 to 3 can put it back.
 		UnityEngine.Color c = coolHUD.guiText.material.color;
 		int whichLevelNum = GameManager.instance.LevelNum(GameManager.whichLevel);
@@ -53,37 +53,32 @@ public partial class coolCamControl : UnityEngine.MonoBehaviour
 		}
 		// Alpha is forced to 0.6 after the level colour is chosen, so every level gets a
 		// see-through HUD.
-		float a = (float)0.6;
-		UnityEngine.Color b = coolHUD.guiText.material.color;
-		a = b.a = a;
-		UnityEngine.Color d;
-		coolHUD.guiText.material.color = d = b;
-		return;
+		UnityEngine.Color color = coolHUD.guiText.material.color;
+		color.a = 0.6f;
+		coolHUD.guiText.material.color = color;
 	}
 	
 	public void FixedUpdate()
 	{
 		// Tracks only while the shell exists, CPU turrets remain and no shutdown has begun.
 		// Otherwise the camera starts closing itself once.
-		if ( (bool)(((UnityEngine.Object)projectile)) && GameManager.cpuTurretTable.Count > 0 && !killingMe )
+		if ( projectile && GameManager.cpuTurretTable.Count > 0 && !killingMe )
 		{
 			enemytolookat = FindClosestEnemy();
-			if ( (bool)(((UnityEngine.Object)enemytolookat)) )
+			if ( enemytolookat )
 			{
 				float dist = UnityEngine.Vector3.Distance(enemytolookat.position, projectile.position);
 				// Within 10 units the camera stops following and only keeps aiming, so the impact
 				// is seen from the last point.
-				if ( dist > (float)10 )
+				if ( dist > 10 )
 				{
 					myT.position = projectile.position;
-					float y = myT.position.y + deltaUp;
 					UnityEngine.Vector3 position = myT.position;
-					position.y = y;
-					UnityEngine.Vector3 b;
-					myT.position = b = position;
+					position.y += deltaUp;
+					myT.position = position;
 					// The height offset rises 0.1 per fixed step until it passes 6, which takes
 					// about 60 steps.
-					if ( deltaUp < (float)6 )
+					if ( deltaUp < 6 )
 					{
 						deltaUp += 0.1F;
 					}
@@ -100,7 +95,6 @@ public partial class coolCamControl : UnityEngine.MonoBehaviour
 				StartCoroutine_Auto(killme());
 			}
 		}
-		return;
 	}
 	
 	/// <summary>
@@ -112,22 +106,20 @@ public partial class coolCamControl : UnityEngine.MonoBehaviour
 		UnityEngine.GameObject[] gos = UnityEngine.GameObject.FindGameObjectsWithTag("cpu");
 		UnityEngine.Transform closest = null;
 		float distance = UnityEngine.Mathf.Infinity;
-		int index = 0;
-		UnityEngine.GameObject[] gameObjectArray = gos;
-		for (; index < ((System.Array)gameObjectArray).Length; ++index)
+		for (int index = 0; index < gos.Length; ++index)
 		{
-			float curDistance = UnityEngine.Vector3.Distance(gameObjectArray[index].transform.position, myT.position);
+			float curDistance = UnityEngine.Vector3.Distance(gos[index].transform.position, myT.position);
 			if ( curDistance < distance )
 			{
-				closest = gameObjectArray[index].transform;
+				closest = gos[index].transform;
 				distance = curDistance;
 			}
 		}
-		if ( (bool)(((UnityEngine.Object)closest)) && GameManager.cpuTurretTable.Count > 0 )
+		if ( closest && GameManager.cpuTurretTable.Count > 0 )
 		{
 			// Assumes the root of the nearest object carries CPUTowerGameLogic.
 			CPUTowerGameLogic cpuStats = (CPUTowerGameLogic)closest.root.GetComponent(typeof(CPUTowerGameLogic));
-			((UnityEngine.GUIText)coolHUD.guiText).text = closest.root.tag + "\nArmor: " + cpuStats.howMuchArmour + "%";
+			coolHUD.guiText.text = closest.root.tag + "\nArmor: " + cpuStats.howMuchArmour + "%";
 			return closest;
 		}
 		else
@@ -138,7 +130,6 @@ public partial class coolCamControl : UnityEngine.MonoBehaviour
 	
 	public void Main()
 	{
-		return;
 	}
 	
 }
