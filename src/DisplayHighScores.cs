@@ -1,7 +1,8 @@
 using UnityEngine;
 using System.Collections;
 
-public partial class DisplayHighScores : MonoBehaviour
+[System.Serializable]
+public class DisplayHighScores : MonoBehaviour
 {
     public IEnumerator GettingScores()
     {
@@ -18,11 +19,7 @@ public partial class DisplayHighScores : MonoBehaviour
             HighScores.guiText.text = WWW.UnEscapeURL(scores);
         }
     }
-}
 
-[System.Serializable]
-public partial class DisplayHighScores : MonoBehaviour
-{
     public void Start()
     {
         StartCoroutine(GettingScores());

@@ -2,7 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 //gets player highscore
-public partial class DisplayPlayerStats : MonoBehaviour
+[System.Serializable]
+public class DisplayPlayerStats : MonoBehaviour
 {
     public IEnumerator GettingStats()
     {
@@ -19,11 +20,7 @@ public partial class DisplayPlayerStats : MonoBehaviour
             PlayerStats.guiText.text = WWW.UnEscapeURL(scores);
         }
     }
-}
 
-[System.Serializable]
-public partial class DisplayPlayerStats : MonoBehaviour
-{
     public void Start()
     {
         StartCoroutine(GettingStats());

@@ -1,7 +1,8 @@
 using UnityEngine;
 using System.Collections;
 
-public partial class FireProjectile : MonoBehaviour
+[System.Serializable]
+public class FireProjectile : MonoBehaviour
 {
     public IEnumerator Fire()
     {
@@ -108,11 +109,7 @@ public partial class FireProjectile : MonoBehaviour
         }
         instantiatedMissile.SendMessage("SetTargetAbsolutePosition", absoluteTarget);
     }
-}
 
-[System.Serializable]
-public partial class FireProjectile : MonoBehaviour
-{
     public Rigidbody projectile;
     public Rigidbody missile;
     public Transform coolcam;

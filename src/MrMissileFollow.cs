@@ -2,7 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 //missile camera follows missile
-public partial class MrMissileFollow : MonoBehaviour
+[System.Serializable]
+public class MrMissileFollow : MonoBehaviour
 {
     public IEnumerator Start()
     {
@@ -15,11 +16,7 @@ public partial class MrMissileFollow : MonoBehaviour
             localPos = target.InverseTransformPoint(myT.position);
         }
     }
-}
 
-[System.Serializable]
-public partial class MrMissileFollow : MonoBehaviour
-{
     public Transform target;
     private Transform myT;
     private Vector3 localPos;

@@ -1,7 +1,8 @@
 using UnityEngine;
 using System.Collections;
 
-public partial class SetSmudge : MonoBehaviour
+[System.Serializable]
+public class SetSmudge : MonoBehaviour
 {
     public IEnumerator SetCameraSmudge(object which)
     {
@@ -58,11 +59,7 @@ public partial class SetSmudge : MonoBehaviour
                 break;
         }
     }
-}
 
-[System.Serializable]
-public partial class SetSmudge : MonoBehaviour
-{
     private int old_smudge = 0;
     public Texture2D cameraSmudge0;
     public Texture2D cameraSmudge1;
